@@ -1,0 +1,289 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.AI;
+using UnityEngine.UI;
+using UnityEngine.EventSystems;
+
+/// <summary>
+/// Yellow traffic car. It starts idle because Start leaves IsRunnable false, and begins driving
+/// only after a reset or a trigger exit sets it true.
+/// </summary>
+public class CarYellow : MonoBehaviour
+{
+    public float speed;
+    float maxTroque = 15.0f;
+    float topSpeed = 10.0f;
+    float decellarationSpeed = 20.0f;
+    float maxsteer = 50.0f;
+    public int GearMode = 1;
+    float currentSpeed1;
+    float currentSpeed;
+    public Vector3 centerofMass1;
+    public Rigidbody MyCarRB;
+    public WheelCollider FrontLeftWheel;
+    public WheelCollider FrontRightWheel;
+    public WheelCollider RearLeftWheel;
+    public WheelCollider RearRightWheel;
+    List<Transform> path;
+    public Transform pathGroup;
+    public int curentObj;
+    public bool IsRunnable;
+    public bool IsDriveUser;
+    public bool IsAccelator;
+    public bool IsBreak;
+    public bool AheadPlayer;
+    public float UserSteer;
+    float fp, lp, DragDistanse;
+    Vector3 pos;
+    Vector3 Centerpos1;
+    Vector3 MyLastPosition;
+    private float ResetTime = 10.0f;
+    bool CarInAir;
+    void Start()
+    {
+        MyCarRB.centerOfMass = centerofMass1;
+        GetPath();
+        IsRunnable = false;
+        IsDriveUser = false;
+        AheadPlayer = false;
+        IsBreak = false;
+        MyLastPosition = transform.position;
+        StartCoroutine("AccidentCheck");
+    }
+    void Update()
+    {
+        if (CarInAir)
+        {
+            transform.Rotate(8f, 8f, 8f);
+            transform.position = new Vector3(transform.position.x + 0.05f, transform.position.y + 0.15f, transform.position.z + 0.05f);
+        }
+
+        // Yellow uses the same tuning for AI and user driving: top speed 10, torque 15, brake 20.
+        if (!IsDriveUser)
+        {
+            if (IsRunnable)
+            {
+                topSpeed = 10f;
+                maxTroque = 15f;
+                decellarationSpeed = 20f;
+                GetSteer();
+                RunJeep();
+            }
+        }
+        else if (IsDriveUser)
+        {
+            topSpeed = 10f;
+            maxTroque = 15f;
+            decellarationSpeed = 20f;
+            DriveByUser();
+            // This shared static flag is set every frame while the user drives, and nothing here
+            // clears it.
+            MapHandle.MeDrive = true;
+        }
+
+    }
+
+    public void InAirAnim()
+    {
+        CarInAir = true;
+        StartCoroutine(CarInAirAnimStop());
+    }
+
+    IEnumerator CarInAirAnimStop()
+    {
+        yield return new WaitForSeconds(0.5f);
+        CarInAir = false;
+    }
+
+    void GetPath()
+    {
+        // pathGroup's own transform stays in the list as the first waypoint.
+        Transform[] pathTransform = pathGroup.GetComponentsInChildren<Transform>();
+        path = new List<Transform>();
+        for (int i = 0; i < pathTransform.Length; i++)
+        {
+            if (pathTransform[i] != transform)
+            {
+                path.Add(pathTransform[i]);
+            }
+        }
+    }
+    void GetSteer()
+    {
+        // The target is taken at the car's own height. A waypoint straight above or below makes
+        // magnitude 0 and the steer NaN.
+        Vector3 RelativeVector = transform.InverseTransformPoint(path[curentObj].position.x, transform.position.y, path[curentObj].position.z);
+        // E.g. x 2 at distance 4 gives 50 * 0.5 = 25 degrees of steer.
+        float newSteer = (maxsteer * (RelativeVector.x / RelativeVector.magnitude));
+        FrontLeftWheel.steerAngle = newSteer;
+        FrontRightWheel.steerAngle = newSteer;
+
+        // Within 2 m the car advances to the next waypoint. Within 10 m of the current one it is
+        // capped at 4.
+        if (RelativeVector.magnitude <= 2f)
+        {
+            curentObj++;
+        }
+        // Wraps so the route loops. An empty path still throws on the index above.
+        if (curentObj >= path.Count)
+        {
+            curentObj = 0;
+        }
+        if (RelativeVector.magnitude <= 10f)
+        {
+            topSpeed = 4;
+
+        }
+        else
+        {
+            topSpeed = 10;
+
+        }
+    }
+    void RunJeep()
+    {
+        // km/h from m/s, e.g. 2 m/s gives 7.2, under the limit of 10.
+        speed = GetComponent<Rigidbody>().velocity.magnitude * 3.6f;
+        if (speed <= topSpeed)
+        {
+            RearLeftWheel.motorTorque = maxTroque;
+            RearRightWheel.motorTorque = maxTroque;
+            RearLeftWheel.brakeTorque = 0;
+            RearRightWheel.brakeTorque = 0;
+        }
+        else
+        {
+            RearLeftWheel.motorTorque = -1;
+            RearRightWheel.motorTorque = -1;
+            RearLeftWheel.brakeTorque = decellarationSpeed;
+            RearRightWheel.brakeTorque = decellarationSpeed;
+        }
+    }
+    void DriveByUser()
+    {
+        FrontLeftWheel.steerAngle = UserSteer;
+        FrontRightWheel.steerAngle = UserSteer;
+        // The divisor here is 1000, not 30000, so the value is 30 times larger. Radius 0.4 at 100
+        // rpm gives 14.4, rounded to 14, which is already over topSpeed 10.
+        speed = 6 * RearLeftWheel.radius * RearLeftWheel.rpm * 60 / 1000;
+        speed = Mathf.Round(speed);
+        if (IsBreak || Input.GetKey("down"))
+        {
+            // While moving forward the brakes are set first. The speed check below may clear them
+            // and apply reverse torque.
+            if (RearLeftWheel.rpm > 1)
+            {
+                RearLeftWheel.brakeTorque = 50;
+                RearRightWheel.brakeTorque = 50;
+                FrontLeftWheel.brakeTorque = 50;
+                FrontRightWheel.brakeTorque = 50;
+            }
+            // Negative rpm makes speed negative, so reverse has no cap.
+            if (speed <= topSpeed)
+            {
+                FrontLeftWheel.motorTorque = (maxTroque * -1);
+                FrontRightWheel.motorTorque = (maxTroque * -1);
+                RearLeftWheel.motorTorque = (maxTroque * -1);
+                RearRightWheel.motorTorque = (maxTroque * -1);
+                RearLeftWheel.brakeTorque = 0;
+                RearRightWheel.brakeTorque = 0;
+                FrontLeftWheel.brakeTorque = 0;
+                FrontRightWheel.brakeTorque = 0;
+            }
+            else
+            {
+                FrontLeftWheel.motorTorque = 0;
+                FrontRightWheel.motorTorque = 0;
+                RearLeftWheel.motorTorque = 0;
+                RearRightWheel.motorTorque = 0;
+                RearLeftWheel.brakeTorque = decellarationSpeed;
+                RearRightWheel.brakeTorque = decellarationSpeed;
+                FrontLeftWheel.brakeTorque = decellarationSpeed;
+                FrontRightWheel.brakeTorque = decellarationSpeed;
+            }
+        }
+        else if (IsAccelator || Input.GetKey("up"))
+        {
+            // Accelerating while rolling backward brakes first. The branch below may then release
+            // the brakes.
+            if (RearLeftWheel.rpm < -1)
+            {
+                RearLeftWheel.brakeTorque = 50;
+                RearRightWheel.brakeTorque = 50;
+                FrontLeftWheel.brakeTorque = 50;
+                FrontRightWheel.brakeTorque = 50;
+
+            }
+            if (speed <= topSpeed)
+            {
+                FrontLeftWheel.motorTorque = (maxTroque * 1);
+                FrontRightWheel.motorTorque = (maxTroque * 1);
+                RearLeftWheel.motorTorque = (maxTroque * 1);
+                RearRightWheel.motorTorque = (maxTroque * 1);
+                RearLeftWheel.brakeTorque = 0;
+                RearRightWheel.brakeTorque = 0;
+                FrontLeftWheel.brakeTorque = 0;
+                FrontRightWheel.brakeTorque = 0;
+            }
+            else
+            {
+                RearLeftWheel.motorTorque = 0;
+                RearRightWheel.motorTorque = 0;
+                FrontLeftWheel.motorTorque = 0;
+                FrontRightWheel.motorTorque = 0;
+                RearLeftWheel.brakeTorque = decellarationSpeed;
+                RearRightWheel.brakeTorque = decellarationSpeed;
+                FrontLeftWheel.brakeTorque = decellarationSpeed;
+                FrontRightWheel.brakeTorque = decellarationSpeed;
+            }
+        }
+        else
+        {
+            FrontLeftWheel.motorTorque = 0;
+            FrontRightWheel.motorTorque = 0;
+            RearLeftWheel.motorTorque = 0;
+            RearRightWheel.motorTorque = 0;
+            RearLeftWheel.brakeTorque = decellarationSpeed;
+            RearRightWheel.brakeTorque = decellarationSpeed;
+            FrontLeftWheel.brakeTorque = decellarationSpeed;
+            FrontRightWheel.brakeTorque = decellarationSpeed;
+        }
+    }
+    /// <summary>
+    /// Resets to the fixed start spot unless the player is ahead. Setting IsRunnable true here
+    /// starts this car driving even though it began idle.
+    /// </summary>
+    public void ResetMe()
+    {
+        if (AheadPlayer == false)
+        {
+            transform.position = new Vector3(-31.6f, -6.435f, 21.03f);
+            transform.rotation = Quaternion.Euler(0, 0, 0);
+            curentObj = 0;
+            IsDriveUser = false;
+            IsRunnable = true;
+        }
+
+    }
+    /// <summary>
+    /// Every 10 s a car that has not moved is reset. The idle car at its start spot gets reset and
+    /// starts driving after the first check.
+    /// </summary>
+    IEnumerator AccidentCheck()
+    {
+        while (true)
+        {
+            yield return new WaitForSeconds(ResetTime);
+            if (IsDriveUser == false)
+            {
+                if (MyLastPosition == this.transform.position)
+                {
+                    ResetMe();
+                }
+            }
+            // Updated even while the user drives.
+            MyLastPosition = this.transform.position;
+        }
+    }
+}

@@ -1,0 +1,155 @@
+using UnityEngine;
+using System.Collections;
+using UnityEngine.UI;
+/// <summary>
+/// Pedestrian that may turn to face the player and punch, or run off, while the player is inside
+/// its trigger.
+/// </summary>
+public class GreenMaleFightControl : MonoBehaviour {
+	public int ratio;
+	public float MaleHealth;
+	bool check;
+	public Scrollbar maleHealthBar;
+	public Canvas maleHealthcanvas;
+	string MyName;
+
+	public bool IsFight=true;
+	void Start () {
+		maleHealthcanvas.enabled = false;
+		// Path to the right-hand bone. That collider is the punch hitbox and stays off until the
+		// pedestrian decides to fight.
+		MyName = transform.parent.gameObject.name + "/" + gameObject.name + "/Bind_Hips/Bind_Spine/Bind_Spine1/Bind_Spine2/Bind_RightShoulder/Bind_RightArm/Bind_RightForeArm/Bind_RightHand";
+		GameObject go7 = GameObject.Find (MyName);
+		go7.GetComponent<Collider> ().enabled = false;
+	}
+
+	public void OnTriggerEnter(Collider col) 
+	{
+		if (col.gameObject.tag == "Player") {
+			// The integer form of Random.Range excludes the upper bound, so ratio is 1 to 9. The
+			// value persists and drives OnTriggerStay.
+			ratio = Random.Range (1, 10);
+			if(ratio>9)
+			{
+				StartCoroutine("DelayPunch");
+			}else if(ratio==8)
+			{
+				StartCoroutine("DelayPunch1");
+			}
+		}
+	}
+	public void OnTriggerStay(Collider col) 
+	{
+		if (col.gameObject.tag == "Player") {
+			maleHealthcanvas.enabled = true;
+			GameObject go = GameObject.Find (MyName);
+			// At 8 or more the pedestrian faces the player on the horizontal plane, stops
+			// wandering and arms its hand. Below that it disarms and flees.
+			if (ratio>= 8) {
+				check = true;
+				if (check) {
+					StopCoroutine ("resetanim");
+					go.GetComponent<Collider> ().enabled = true;
+					WanderMale Hs = GetComponent<WanderMale> ();
+					if (Hs) {
+						Vector3 targetPos = col.transform.position;
+						targetPos.y = this.transform.position.y; //optional. only if you dont want this object to look upward when the target isnt at the same height
+						transform.LookAt (targetPos);
+						Hs.enabled = false;
+
+					}
+				}
+			} else if (ratio<=7) {
+				go.GetComponent<Collider> ().enabled = false;
+				StartCoroutine ("resetanim");
+				check = false;
+			}
+		}
+	}
+
+	public void OnTriggerExit(Collider col) 
+	{
+		if (col.gameObject.tag == "Player") {
+			// Both punch coroutines loop forever, so they have to be stopped here by name.
+			StopCoroutine("DelayPunch");
+			StopCoroutine("DelayPunch1");
+			maleHealthcanvas.enabled = false;
+			GameObject go = GameObject.Find (MyName);
+			go.GetComponent<Collider> ().enabled = false;
+			if (check) {
+				WanderMale Hs = GetComponent<WanderMale> ();
+				if (Hs) {
+					Hs.enabled = true;
+					Hs.speed = .3f;
+					GetComponent<Animation> ().Play ("walk");
+					GetComponent<Animation> ().Stop ("punching");
+				
+				}
+			}
+		}
+	}
+	/// <summary>
+	/// Blocks fighting for 3 seconds.
+	/// </summary>
+	IEnumerator ActiveMe()
+	{
+		IsFight = false;
+		yield return new WaitForSeconds(3.0f);
+		IsFight = true;
+	}
+
+	public void ActiveCall()
+	{
+		StartCoroutine ("ActiveMe");
+	}
+	/// <summary>
+	/// Runs at speed 1 for 20 seconds, then returns to a 0.3 walk.
+	/// </summary>
+	IEnumerator resetanim() {	
+		WanderMale wg1 = this.GetComponent<WanderMale> ();
+		wg1.enabled = true;
+		wg1.speed = 1f;
+		this.GetComponent<Animation> ().Stop ("walk");
+		this.GetComponent<Animation> ().Play ("run");
+		yield return new WaitForSeconds (20);
+		wg1.enabled = true;
+		wg1.speed = .3f;
+		this.GetComponent<Animation> ().Play ("walk");
+		this.GetComponent<Animation> ().Stop ("run");
+	}
+
+
+	IEnumerator DelayPunch()
+	{
+		while (true) {
+			yield return new WaitForSeconds (3.0f);
+			this.GetComponent<Animation> ().Play ("punching");
+			this.GetComponent<Animation> ().Stop ("walk");
+		} 
+	}
+
+
+	IEnumerator DelayPunch1()
+	{
+		while (true) {
+			yield return new WaitForSeconds (.2f);
+			this.GetComponent<Animation> ().Play ("punching");
+			this.GetComponent<Animation> ().Stop ("walk");
+		} 
+	}
+	/// <summary>
+	/// Health is kept between 0 and 100, and 100 fills the bar.
+	/// </summary>
+	public void MaleTakeDamage(float amount)
+	{
+		MaleHealth-=amount;
+		maleHealthBar.size =  MaleHealth / 100.0f;
+		if(MaleHealth < 0.0f)
+		{
+			MaleHealth = 0;
+		}else if(MaleHealth > 100.0f)
+		{
+			MaleHealth = 100;
+		}
+	}
+}

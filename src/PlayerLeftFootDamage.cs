@@ -1,0 +1,287 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Trigger on the player's left foot. Damage depends on the tag of the collider it touches: male
+/// and girl take 20, police take 8, and zombies take 4. Each victim is found by name under a fixed
+/// root, so names must be unique under that root.
+/// </summary>
+public class PlayerLeftFootDamage : MonoBehaviour {
+    private string MyName;
+    private string girlname;
+    private string policename;
+    private string zombie;
+
+    private string malecanvas;
+    private string pizzacanvas;
+    private string girlcanvas;
+    private string zombiecanvas;
+    public GameObject money;
+    private GameObject tempgirl;
+    private GameObject tempmale;
+    private GameObject temppizza;
+    private GameObject tempZombie;
+
+    // Use this for initialization
+    void Start () {
+        // Hides every health canvas at start. Each tagged character needs a child named "canvas"
+        // under its root, or Find returns null and GetComponent throws.
+        foreach (GameObject male in GameObject.FindGameObjectsWithTag("male")) {
+            malecanvas = "/" + "MaleCharacter" + "/" + male.name + "/" + "canvas";
+            GameObject myTextGO = GameObject.Find(malecanvas);
+            Canvas tempText = myTextGO.GetComponent<Canvas>();
+            tempText.enabled = false;
+        }
+
+        foreach (GameObject girl in GameObject.FindGameObjectsWithTag("girl")) {
+            girlcanvas = "/" + "GirlCharacter" + "/" + girl.name + "/" + "canvas";
+            GameObject myTextGO = GameObject.Find(girlcanvas);
+            Canvas tempText = myTextGO.GetComponent<Canvas>();
+            tempText.enabled = false;
+        }
+        foreach (GameObject zombie in GameObject.FindGameObjectsWithTag("zombie")) {
+            zombiecanvas = "/" + "ZombieCharacter" + "/" + zombie.name + "/" + "canvas";
+            GameObject myTextGO = GameObject.Find(zombiecanvas);
+            Canvas tempText = myTextGO.GetComponent<Canvas>();
+            tempText.enabled = false;
+        }
+
+    }
+
+    public void OnTriggerEnter(Collider col) {
+
+        if (col.gameObject.tag == "male") {
+            tempmale = col.gameObject;
+            MyName = "MaleCharacter" + "/" + col.gameObject.name;
+            GameObject go1 = GameObject.Find(MyName);
+            MaleFightControl mc1 = go1.GetComponent<MaleFightControl>();
+            malecanvas = "/" + "MaleCharacter" + "/" + col.gameObject.name + "/" + "canvas";
+            GameObject myTextGO = GameObject.Find(malecanvas);
+            Canvas tempText = myTextGO.GetComponent<Canvas>();
+            tempText.enabled = true;
+            // After 5 seconds this hides every male canvas, not only the one shown here.
+            StartCoroutine(DisableCanas(col.gameObject));
+            col.GetComponent<Animation>().CrossFade("receive_punch");
+
+            mc1.MaleTakeDamage(20);
+            GameObject gog = GameObject.Find("ForSound");
+            BGSound bgsound = gog.GetComponent<BGSound>();
+            bgsound.ManHitPlay();
+
+            // Started by name so that StopCoroutine("maleanim") can cancel it on death. Every hit
+            // starts another instance.
+            StartCoroutine("maleanim");
+            // Health is read after the damage is applied, so the hit that reaches 0 also runs this
+            // death branch.
+            if (mc1.MaleHealth <= 0) {
+                StopCoroutine("maleanim");
+                col.GetComponent<Animation>().Play("death");
+                // Freezing the body and turning off gravity keeps the corpse in place while
+                // "death" plays and the collider is gone.
+                go1.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezeRotation | RigidbodyConstraints.FreezePositionX | RigidbodyConstraints.FreezePositionY | RigidbodyConstraints.FreezePositionZ;
+                go1.GetComponent<Rigidbody>().useGravity = false;
+                WanderMale wm1 = go1.GetComponent<WanderMale>();
+                wm1.enabled = false;
+                // Removing the capsule collider keeps later kicks from hitting this body again and
+                // counting it twice.
+                Destroy(go1.GetComponent<CapsuleCollider>());
+                GameHandle.KILL_TARGET += 1;
+                // The money drops 0.1 above the body before the body is destroyed 3 seconds later.
+                Vector3 newpos1 = new Vector3(col.gameObject.transform.position.x, col.gameObject.transform.position.y + 0.1f, col.gameObject.transform.position.z);
+                GameObject a = Instantiate(money, newpos1, Quaternion.identity);
+                Destroy(col.gameObject, 3);
+            }
+        }
+        else if (col.gameObject.tag == "girl") {
+            tempgirl = col.gameObject;
+            girlname = "GirlCharacter" + "/" + col.gameObject.name;
+            GameObject go1 = GameObject.Find(girlname);
+            GirlFightControl gf = go1.GetComponent<GirlFightControl>();
+            col.GetComponent<Animation>().CrossFade("receive_punch");
+            gf.girlTakeDamage(20);
+            girlcanvas = "/" + "GirlCharacter" + "/" + col.gameObject.name + "/" + "canvas";
+            GameObject myTextGO = GameObject.Find(girlcanvas);
+            Canvas tempText = myTextGO.GetComponent<Canvas>();
+            tempText.enabled = true;
+            StartCoroutine(disablegirlcanvas(col.gameObject));
+            GameObject ggo = GameObject.Find("ForSound");
+            BGSound bgsound = ggo.GetComponent<BGSound>();
+            bgsound.GirlHitPlay();
+
+            StartCoroutine("girlanim");
+            if (gf.GirlHealth <= 0) {
+                StopCoroutine("girlanim");
+                col.GetComponent<Animation>().Play("death");
+                go1.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezeRotation | RigidbodyConstraints.FreezePositionX | RigidbodyConstraints.FreezePositionY | RigidbodyConstraints.FreezePositionZ;
+                go1.GetComponent<Rigidbody>().useGravity = false;
+                WanderGirl wm1 = go1.GetComponent<WanderGirl>();
+                wm1.enabled = false;
+                Destroy(go1.GetComponent<CapsuleCollider>());
+                GameHandle.KILL_TARGET += 1;
+                Vector3 newpos1 = new Vector3(col.gameObject.transform.position.x, col.gameObject.transform.position.y + 0.1f, col.gameObject.transform.position.z);
+                GameObject a = Instantiate(money, newpos1, Quaternion.identity);
+                Destroy(col.gameObject, 3);
+            }
+        }
+
+        else if (col.gameObject.tag == "police") {
+            // This path has no leading slash, so Find matches "police/<name>" anywhere in the
+            // hierarchy.
+            policename = "police" + "/" + col.gameObject.name;
+            GameObject go1 = GameObject.Find(policename);
+            PoliceFightControl pc1 = go1.GetComponent<PoliceFightControl>();
+            col.GetComponent<Animation>().Play("receive_punch");
+            GameObject gogo = GameObject.Find("ForSound");
+            BGSound bgsound = gogo.GetComponent<BGSound>();
+            bgsound.ManHitPlay();
+            pc1.PoliceTakeDamage(8);
+            if (pc1.policehealth <= 0) {
+                // Punching stops before "death" plays, so the looping cross_punch cannot restart
+                // over it.
+                pc1.stoppunching();
+                col.GetComponent<Animation>().Stop();
+                col.GetComponent<Animation>().Play("death");
+                col.gameObject.GetComponent<Rigidbody>().useGravity = false;
+                Vector3 newpos1 = new Vector3(col.gameObject.transform.position.x, col.gameObject.transform.position.y + 0.1f, col.gameObject.transform.position.z);
+                GameObject a = Instantiate(money, newpos1, Quaternion.identity);
+                go1.GetComponent<Collider>().enabled = false;
+                go1.GetComponent<CapsuleCollider>().enabled = false;
+                GameHandle.KILL_TARGET += 1;
+                // Police are destroyed at once, with no delay, unlike male, girl and zombie.
+                Destroy(col.gameObject);
+            }
+
+        }
+        else if (col.gameObject.tag == "zombie") {
+            // Zombies play no hit animation or sound here, and drop no money.
+            tempZombie = col.gameObject;
+            zombie = "ZombieCharacter" + "/" + col.gameObject.name;
+            GameObject go1 = GameObject.Find(zombie);
+            ZombieFightControl pc1 = go1.GetComponent<ZombieFightControl>();
+
+            zombiecanvas = "/" + "ZombieCharacter" + "/" + col.gameObject.name + "/" + "canvas";
+            GameObject myTextGO = GameObject.Find(zombiecanvas);
+            Canvas tempText = myTextGO.GetComponent<Canvas>();
+            tempText.enabled = true;
+            StartCoroutine(disablezombiecanvas(col.gameObject));
+
+
+            pc1.ZombieTakeDamage(4);
+            if (pc1.ZombieHealth <= 0) {
+                go1.GetComponent<Animation>().Play("death");
+                go1.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezeRotation | RigidbodyConstraints.FreezePositionX | RigidbodyConstraints.FreezePositionY | RigidbodyConstraints.FreezePositionZ;
+                go1.GetComponent<Rigidbody>().useGravity = false;
+                WanderZombie wm1 = go1.GetComponent<WanderZombie>();
+                wm1.enabled = false;
+                Destroy(go1.GetComponent<CapsuleCollider>());
+                // The sphere colliders on ZombieTrigger and on the right hand bone are removed so
+                // a dead zombie can no longer hit the player. These exact child paths must exist.
+                string dag = "ZombieCharacter" + "/" + col.gameObject.name + "/ZombieTrigger";
+                GameObject go = GameObject.Find(dag);
+                Destroy(go.GetComponent<SphereCollider>());
+
+                string dag1 = "ZombieCharacter" + "/" + col.gameObject.name + "/Bind_Hips/Bind_Spine/Bind_Spine1/Bind_Spine2/Bind_RightShoulder/Bind_RightArm/Bind_RightForeArm/Bind_RightHand";
+                GameObject go23 = GameObject.Find(dag1);
+                Destroy(go23.GetComponent<SphereCollider>());
+                GameHandle.KILL_TARGET += 1;
+
+                Destroy(col.gameObject, 2);
+
+            }
+
+        }
+
+
+    }
+
+    /// <summary>
+    /// Runs 0.5 seconds after a hit. It uses tempgirl as it is then, which is the girl hit most
+    /// recently. Speed goes from 0.9 back to 0.4 after 20 seconds. An older instance still resets
+    /// speed 20 seconds after its own start.
+    /// </summary>
+    IEnumerator girlanim() {
+        yield return new WaitForSeconds(0.5f);
+        girlname = "GirlCharacter" + "/" + tempgirl.name;
+        GameObject go2 = GameObject.Find(girlname);
+        WanderGirl wg1 = go2.GetComponent<WanderGirl>();
+
+        tempgirl.GetComponent<Animation>().Stop("walk");
+        tempgirl.GetComponent<Animation>().CrossFade("run");
+        wg1.speed = 0.9f;
+        yield return new WaitForSeconds(20);
+        wg1.speed = 0.4f;
+        tempgirl.GetComponent<Animation>().CrossFade("walk");
+        tempgirl.GetComponent<Animation>().Stop("run");
+
+
+
+    }
+    /// <summary>
+    /// Same as girlanim, but for the male hit most recently.
+    /// </summary>
+    IEnumerator maleanim() {
+        yield return new WaitForSeconds(0.5f);
+
+        MyName = "MaleCharacter" + "/" + tempmale.name;
+        GameObject go2 = GameObject.Find(MyName);
+        WanderMale wg1 = go2.GetComponent<WanderMale>();
+
+        tempmale.GetComponent<Animation>().Stop("walk");
+        tempmale.GetComponent<Animation>().CrossFade("run");
+        wg1.speed = 0.9f;
+        yield return new WaitForSeconds(20);
+        wg1.speed = 0.4f;
+        tempmale.GetComponent<Animation>().CrossFade("walk");
+        tempmale.GetComponent<Animation>().Stop("run");
+
+
+
+    }
+
+
+
+
+    /// <summary>
+    /// The parameter is not read. Every male canvas is hidden.
+    /// </summary>
+    IEnumerator DisableCanas(GameObject tempG) {
+        yield return new WaitForSeconds(5);
+
+
+        foreach (GameObject male in GameObject.FindGameObjectsWithTag("male")) {
+            malecanvas = "/" + "MaleCharacter" + "/" + male.name + "/" + "canvas";
+            GameObject myTextGO = GameObject.Find(malecanvas);
+            Canvas tempText = myTextGO.GetComponent<Canvas>();
+            tempText.enabled = false;
+        }
+
+    }
+    IEnumerator disablegirlcanvas(GameObject tempgirl) {
+        yield return new WaitForSeconds(5);
+
+        foreach (GameObject girl in GameObject.FindGameObjectsWithTag("girl")) {
+            pizzacanvas = "/" + "GirlCharacter" + "/" + girl.name + "/" + "canvas";
+            GameObject myTextGO = GameObject.Find(pizzacanvas);
+            Canvas tempText = myTextGO.GetComponent<Canvas>();
+            tempText.enabled = false;
+        }
+
+    }
+    IEnumerator disablezombiecanvas(GameObject tempZombie) {
+        yield return new WaitForSeconds(5);
+
+        foreach (GameObject zombie in GameObject.FindGameObjectsWithTag("zombie")) {
+            zombiecanvas = "/" + "ZombieCharacter" + "/" + zombie.name + "/" + "canvas";
+            GameObject myTextGO = GameObject.Find(zombiecanvas);
+            Canvas tempText = myTextGO.GetComponent<Canvas>();
+            tempText.enabled = false;
+        }
+
+    }
+
+
+
+
+}

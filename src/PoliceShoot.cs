@@ -1,0 +1,95 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// While the player, or an ENEMY during MapHandle.MeDrive, stays in this trigger, the officer stops
+/// wandering, turns toward the player and fires.
+/// </summary>
+public class PoliceShoot : MonoBehaviour {
+
+    public GameObject player;
+    public GameObject police;
+	public GameObject gun;
+	public Animation policeshooting;
+	public GameObject bullet;
+    public Transform bulletPOS;
+    int FireTime = 0;
+
+
+
+
+    void Start () {
+		gun.SetActive(false);
+	}
+
+    public void OnTriggerStay(Collider col) {
+
+        if (col.gameObject.tag == "Player") {
+            gun.SetActive(true);
+            Wander wander = police.GetComponent<Wander>() as Wander;
+            wander.enabled = false;
+            Vector3 target = player.transform.position;
+            target.y = this.transform.position.y;
+            police.transform.LookAt(target);
+            // StartCoroutine runs GoBullet until its first yield, so FireTime is already 1 before
+            // the next stay call. This limits firing to one bullet per 1.2 seconds.
+            if (FireTime == 0) {
+                StartCoroutine("GoBullet");
+                policeshooting.GetComponent<Animation>().Play("shooting");
+            }
+        }
+        else if (col.gameObject.tag == "ENEMY" && MapHandle.MeDrive == true) {
+            gun.SetActive(true);
+            Wander wander = police.GetComponent<Wander>() as Wander;
+            wander.enabled = false;
+            // The ENEMY case also aims at the player's position.
+            Vector3 target = player.transform.position;
+            target.y = this.transform.position.y;
+            police.transform.LookAt(target);
+            if (FireTime == 0) {
+                StartCoroutine("GoBullet");
+                policeshooting.GetComponent<Animation>().Play("shooting");
+            }
+        }
+    }
+
+    public void OnTriggerExit(Collider col) {
+        // this.transform.rotation.y is a quaternion component between -1 and 1, and it is used
+        // here as degrees.
+        police.transform.rotation = Quaternion.Euler(0, this.transform.rotation.y, 0);
+        if (col.gameObject.tag == "Player") {
+            gun.SetActive(false);
+            Wander wander = police.GetComponent<Wander>() as Wander;
+            policeshooting.GetComponent<Animation>().Stop("shooting");
+            policeshooting.GetComponent<Animation>().Play("walk");
+            wander.enabled = true;
+        }
+        else if (col.gameObject.tag == "ENEMY"&& MapHandle.MeDrive == true) {
+            gun.SetActive(false);
+            Wander wander = police.GetComponent<Wander>() as Wander;
+            policeshooting.GetComponent<Animation>().Stop("shooting");
+            policeshooting.GetComponent<Animation>().Play("walk");
+            wander.enabled = true;
+        }
+    }
+
+	IEnumerator GoBullet(){
+		GameObject tt = Instantiate (bullet, bulletPOS.transform.position, bulletPOS.transform.rotation) as GameObject;
+		tt.GetComponent<Rigidbody>().AddForce (tt.transform.forward*0.5f);
+
+        FireTime = 1;
+
+        // The pistol sound plays 1.2 seconds after the bullet spawns, not when it spawns.
+        yield return new WaitForSeconds (1.2f);
+        GameObject go = GameObject.Find("ForSound");
+        BGSound bs = go.GetComponent<BGSound>();
+        bs.PistolPlay();
+        FireTime = 0;
+    }
+
+
+
+
+
+    }
