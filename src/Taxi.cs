@@ -1,7 +1,7 @@
 using UnityEngine; 
 using System.Collections.Generic; 
 using System.Collections;
-public class CarYellow : MonoBehaviour {
+public class Taxi : MonoBehaviour {
 	public float speed;//JEEP SPEED
 	float currentSpeed1;
 	private float topSpeed = 10.0f;
