@@ -1,0 +1,5 @@
+/// <summary>
+/// The same walk as Wander, for the girl characters.
+/// </summary>
+public class WanderGirl : Wander {
+}
