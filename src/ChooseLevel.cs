@@ -74,6 +74,7 @@ public class ChooseLevel : MonoBehaviour {
 		if (www.error == null) {
 			GameObject Gob = GameObject.Find ("Ads");
 			GoogleMobileAdsDemoScript GomA = Gob.GetComponent<GoogleMobileAdsDemoScript>();
+			GomA.ShowIntersialGoogle();
 			GoogleMobileAdsDemoScript.adscheck=true;			
 		}
 	}
