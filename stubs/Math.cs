@@ -138,8 +138,7 @@ namespace UnityEngine {
 		}
 
 		static float Degrees (double radians) {
-			double d = radians * 180.0 / Math.PI % 360.0;
-			return (float)(d < 0 ? d + 360.0 : d);
+			return (float)((radians * 180.0 / Math.PI % 360.0 + 360.0) % 360.0);
 		}
 
 		/// <summary>
@@ -220,6 +219,10 @@ namespace UnityEngine {
 
 		public bool Contains (Vector2 point) {
 			return point.x >= x && point.x < x + width && point.y >= y && point.y < y + height;
+		}
+
+		public override string ToString () {
+			return string.Format ("(x {0:0.###}, y {1:0.###}, width {2:0.###}, height {3:0.###})", x, y, width, height);
 		}
 	}
 
