@@ -29,7 +29,7 @@ public class PlayerHandsControl : MonoBehaviour {
 	{
 		foreach(GameObject go in 
 		        GameObject.FindGameObjectsWithTag("male")) {
-			malecanvas="/Male_Character/"+go.name+"/canvas";
+			malecanvas="/MaleCharacter/"+go.name+"/canvas";
 			GameObject malecanvas1= GameObject.Find (malecanvas);
 			if(malecanvas1)
 			{
@@ -66,12 +66,12 @@ public class PlayerHandsControl : MonoBehaviour {
 			tempmale=col.gameObject;
 			// Lookups assume each character is a direct child of its named root and has a unique
 			// name, because Find returns the first match.
-			MyName = "Male_Character/" + col.gameObject.name;
+			MyName = "MaleCharacter/" + col.gameObject.name;
 			GameObject male = GameObject.Find(MyName);
 
 			MaleFightControl malehealth=  male.GetComponent<MaleFightControl>();
 			
-			malecanvas="/Male_Character/"+col.gameObject.name+"/canvas";
+			malecanvas="/MaleCharacter/"+col.gameObject.name+"/canvas";
 			GameObject malecanvas1= GameObject.Find (malecanvas);
 			Canvas malecanvasobj1 =malecanvas1.GetComponent<Canvas>();
 			malecanvasobj1.enabled=true;
@@ -258,7 +258,7 @@ public class PlayerHandsControl : MonoBehaviour {
 	}
 	IEnumerator maleanim() {
 		yield return new WaitForSeconds(0.5f);
-		MyName = "Male_Character/" + tempmale.name;
+		MyName = "MaleCharacter/" + tempmale.name;
 		GameObject go = GameObject.Find (MyName);
 		WanderMale wg1=go.GetComponent<WanderMale>();
 		tempmale.GetComponent<Animation>().Stop("walk");
@@ -279,7 +279,7 @@ public class PlayerHandsControl : MonoBehaviour {
 	{yield return new WaitForSeconds(5);
 		foreach(GameObject go in 
 		        GameObject.FindGameObjectsWithTag("male")) {
-			malecanvas="/Male_Character/"+go.name+"/canvas";
+			malecanvas="/MaleCharacter/"+go.name+"/canvas";
 			GameObject malecanvas1= GameObject.Find (malecanvas);
 			Canvas malecanvasobj1 =malecanvas1.GetComponent<Canvas>();
 			malecanvasobj1.enabled=false;
