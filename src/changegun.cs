@@ -41,10 +41,10 @@ public class changegun : MonoBehaviour {
 			bullet.text = "" + PlayerPrefs.GetInt ("SHOTGUN_AMO");
 		} 
 		else if (gun [2].enabled) {
-			bullet.text = "" + PlayerPrefs.GetInt ("AK47_AMO");
+			bullet.text = "" + PlayerPrefs.GetInt ("MACHINEGUN_AMO");
 		} 
 		else if (gun [3].enabled) {
-			bullet.text = "" + PlayerPrefs.GetInt ("MACHINEGUN_AMO");
+			bullet.text = "" + PlayerPrefs.GetInt ("AK47_AMO");
 		} 
 		else if (gun [4].enabled) {
 			bullet.text = "" + PlayerPrefs.GetInt ("RPG_AMO");
