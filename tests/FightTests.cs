@@ -39,17 +39,18 @@ public class FightTests {
 		Assert.Equal ("death", Play.Get<Animation> ("Police_1").clip);
 		Play.Run ("click MainPlayer Hero.HeroTakeClick");
 		PlayerDamage player = Play.Get<PlayerDamage> ("MainPlayer");
+		Play.Run ("trigger Zombie_1" + Hand + " MainPlayer");
+		Assert.Equal (96f, player.health);
 		Collider fist = Play.Get<Collider> ("GreenMale_1" + Hand);
 		Play.Run ("trigger MainPlayer GreenMale_1", "set GreenMale_1 GreenMaleFightControl.ratio 8", "stay MainPlayer GreenMale_1");
 		Assert.True (fist.enabled);
 		Assert.False (Play.Get<WanderMale> ("GreenMale_1").enabled);
-		Play.Run ("trigger GreenMale_1" + Hand + " MainPlayer");
-		Assert.Contains (player.health, new[] { 99f, 95f });
 		Play.Run ("set GreenMale_1 GreenMaleFightControl.ratio 5", "stay MainPlayer GreenMale_1");
 		Assert.False (fist.enabled);
 		Assert.Equal (1f, Play.Get<WanderMale> ("GreenMale_1").speed);
 		Assert.Equal ("run", Play.Get<Animation> ("GreenMale_1").clip);
-		Play.Run ("trigger Zombie_1" + Hand + " MainPlayer");
+		// The hand's roll decides between a punch (1) and a knockdown (5).
+		Play.Run ("set GreenMale_1 GreenMaleFightControl.ratio 8", "stay MainPlayer GreenMale_1", "trigger GreenMale_1" + Hand + " MainPlayer");
 		Assert.Contains (player.health, new[] { 95f, 91f });
 	}
 
