@@ -806,6 +806,7 @@ public class Hero : MonoBehaviour {
 		leftBT.enabled=false;
 		RightBT.enabled=false;
 		changeGun.SetActive(true);
+		gameObject.SetActive(true);
 		
 		if(ChoosedVehicleName==1) // Fire Truck
 		{
