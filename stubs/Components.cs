@@ -140,7 +140,15 @@ namespace UnityEngine.UI {
 	}
 
 	public class Scrollbar : Behaviour {
-		public float size = 1f;
+		float barSize = 1f;
+
+		/// <summary>
+		/// Kept within 0..1, as the engine does.
+		/// </summary>
+		public float size {
+			get { return barSize; }
+			set { barSize = Math.Clamp (value, 0f, 1f); }
+		}
 	}
 }
 

@@ -22,14 +22,15 @@ namespace UnityEngine {
 		public static string scene { get; private set; }
 		public static bool quit;
 		public static int frameCount { get; private set; }
-		internal static double time;
+		internal static double time, realtime;
 		internal static string pendingScene;
 		internal static List<GameObject> roots = new List<GameObject> ();
 		internal static List<KeyValuePair<Object, double>> destroys = new List<KeyValuePair<Object, double>> ();
 		static Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo> ();
 
 		/// <summary>
-		/// Destroys every root object not kept by DontDestroyOnLoad, then builds the scene.
+		/// Destroys every root object not kept by DontDestroyOnLoad, then builds the scene and
+		/// starts its scripts, so that no input reaches it before Start.
 		/// </summary>
 		public static void LoadScene (string name) {
 			Print ("scene loaded: " + name);
@@ -41,6 +42,7 @@ namespace UnityEngine {
 			}
 			scene = name;
 			BuildScene (name);
+			StartScripts ();
 		}
 
 		/// <summary>
@@ -55,7 +57,7 @@ namespace UnityEngine {
 			Input.held.Clear ();
 			EndInput ();
 			Time.timeScale = 1f;
-			time = 0;
+			time = realtime = 0;
 			frameCount = 0;
 			pendingScene = scene = null;
 			quit = false;
@@ -101,12 +103,8 @@ namespace UnityEngine {
 			frameCount++;
 			Time.deltaTime = seconds * Time.timeScale;
 			time += Time.deltaTime;
-			foreach (MonoBehaviour m in Scripts ()) {
-				if (Live (m) && !m.started) {
-					m.started = true;
-					Call (m, "Start");
-				}
-			}
+			realtime += seconds;
+			StartScripts ();
 			foreach (MonoBehaviour m in Scripts ()) {
 				if (Live (m) && m.started) {
 					Call (m, "Update");
@@ -134,6 +132,15 @@ namespace UnityEngine {
 			}
 			if (pendingScene != null) {
 				LoadScene (pendingScene);
+			}
+		}
+
+		static void StartScripts () {
+			foreach (MonoBehaviour m in Scripts ()) {
+				if (Live (m) && !m.started) {
+					m.started = true;
+					Call (m, "Start");
+				}
 			}
 		}
 

@@ -169,8 +169,16 @@ namespace UnityEngine {
 			get { return activeInHierarchy; }
 		}
 
+		/// <summary>
+		/// Deactivating stops for good the coroutines of the scripts on this object and under it.
+		/// </summary>
 		public void SetActive (bool value) {
 			activeSelf = value;
+			if (!value) {
+				foreach (MonoBehaviour m in transform.GetComponentsInChildren<MonoBehaviour> ()) {
+					m.StopAllCoroutines ();
+				}
+			}
 			Awaken ();
 		}
 
@@ -302,12 +310,28 @@ namespace UnityEngine {
 		internal bool awoken, started;
 
 		public void StartCoroutine (string methodName) {
+			if (Inactive (methodName)) {
+				return;
+			}
 			IEnumerator routine = (IEnumerator)Engine.Call (this, methodName);
 			Run (new Coroutine { routine = routine, name = methodName });
 		}
 
 		public void StartCoroutine (IEnumerator routine) {
-			Run (new Coroutine { routine = routine });
+			if (!Inactive (routine.GetType ().Name)) {
+				Run (new Coroutine { routine = routine });
+			}
+		}
+
+		/// <summary>
+		/// As in the engine, a coroutine does not start on an inactive object: it says so instead.
+		/// </summary>
+		bool Inactive (string routine) {
+			if (gameObject.activeInHierarchy) {
+				return false;
+			}
+			Engine.Print ("coroutine " + routine + " not started: " + name + " is inactive");
+			return true;
 		}
 
 		/// <summary>
@@ -318,6 +342,12 @@ namespace UnityEngine {
 				if (c.name == methodName) {
 					c.done = true;
 				}
+			}
+		}
+
+		internal void StopAllCoroutines () {
+			foreach (Coroutine c in routines) {
+				c.done = true;
 			}
 		}
 
@@ -333,7 +363,7 @@ namespace UnityEngine {
 	}
 
 	/// <summary>
-	/// A running coroutine and what it waits for: a frame, scaled seconds or a request.
+	/// A running coroutine and what it waits for: a frame, scaled or real seconds or a request.
 	/// </summary>
 	public class Coroutine {
 		internal IEnumerator routine;
@@ -350,13 +380,19 @@ namespace UnityEngine {
 					www.Finish ();
 					return true;
 				}
+				if (wait is WaitForSecondsRealtime) {
+					return Engine.realtime >= until - 1e-6;
+				}
 				return wait is WaitForSeconds ? Engine.time >= until - 1e-6 : Engine.frameCount > frame;
 			}
 		}
 
 		internal void Step () {
 			try {
-				done = done || !routine.MoveNext ();
+				// The routine may have stopped itself by deactivating its object.
+				if (!routine.MoveNext ()) {
+					done = true;
+				}
 			} catch (Exception e) {
 				Engine.Report (e);
 				done = true;
@@ -365,7 +401,8 @@ namespace UnityEngine {
 				wait = routine.Current;
 				frame = Engine.frameCount;
 				WaitForSeconds w = wait as WaitForSeconds;
-				until = w != null ? Engine.time + w.seconds : 0;
+				WaitForSecondsRealtime r = wait as WaitForSecondsRealtime;
+				until = w != null ? Engine.time + w.seconds : r != null ? Engine.realtime + r.seconds : 0;
 			}
 		}
 	}
@@ -375,6 +412,17 @@ namespace UnityEngine {
 
 		public WaitForSeconds (float seconds) {
 			this.seconds = seconds;
+		}
+	}
+
+	/// <summary>
+	/// Seconds of unscaled time: the frames' own seconds, whatever Time.timeScale is.
+	/// </summary>
+	public class WaitForSecondsRealtime {
+		internal float seconds;
+
+		public WaitForSecondsRealtime (float time) {
+			seconds = time;
 		}
 	}
 

@@ -92,6 +92,18 @@ public class DrivingTests {
 	}
 
 	[Fact]
+	public void AVehicleLeftIsResetAfter30sUnlessTakenAgain () {
+		Play.Level (26);
+		Transform bike = Play.Find ("Spot_Bike_1").transform;
+		Play.Run ("trigger MainPlayer Spot_Bike_1/DriveTrigger", "click MainPlayer Hero.CarTakeClick", "set Spot_Bike_1 Transform.position 20,-6.631,20",
+			"click MainPlayer Hero.HeroTakeClick", "wait 10", "trigger MainPlayer Spot_Bike_1/DriveTrigger", "click MainPlayer Hero.CarTakeClick",
+			"click MainPlayer Hero.RunClickDown", "wait 25", "click MainPlayer Hero.RunClickUp", "click MainPlayer Hero.HeroTakeClick", "wait 29");
+		Assert.True (bike.position == new Vector3 (20, -6.631f, 20));
+		Play.Run ("wait 1.1");
+		Assert.True (bike.position == new Vector3 (-8, -6.631f, 8));
+	}
+
+	[Fact]
 	public void TrafficSteersForItsWaypointStopsForWhatIsAheadAndIsPutBack () {
 		Play.Level (1);
 		AmbulanceCar car = Play.Get<AmbulanceCar> ("AMBULANCE_1");

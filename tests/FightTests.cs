@@ -142,7 +142,7 @@ public class FightTests {
 		MaleHealthControl extra = Play.Get<MaleHealthControl> ("ExtraMale(Clone)");
 		Play.Run ("click ExtraMale(Clone) MaleHealthControl.MaleTakeDamage 150");
 		Assert.Equal (0f, extra.MaleHealth);
-		Assert.Equal (-0.5f, extra.maleHealthBar.size);
+		Assert.Equal (0f, extra.maleHealthBar.size);
 		Play.Run ("click ExtraMale(Clone) MaleHealthControl.MaleTakeDamage -150");
 		Assert.Equal (100f, extra.MaleHealth);
 	}

@@ -49,9 +49,9 @@ public class MenuTests {
 	[Fact]
 	public void LevelSelectShowsLocksAndStarsAndLeadsOn () {
 		Play.Start ();
-		Play.Run ("click ChooseLevel ChooseLevel.PlayBT", "click ChooseCharacter ChooseCharacter.PoliceChar", "wait 0.1");
+		Play.Run ("click ChooseLevel ChooseLevel.PlayBT", "click ChooseCharacter ChooseCharacter.PoliceChar");
 		Assert.Equal (1, PlayerPrefs.GetInt ("unlockLevel"));
-		Play.Run ("pref unlockLevel 2", "pref StarScore2 2", "click ShopScene ShopScene.ShopBT", "click WeaponControlCanvas WeaponControlCanvas.BackBT", "wait 0.1");
+		Play.Run ("pref unlockLevel 2", "pref StarScore2 2", "click ShopScene ShopScene.ShopBT", "click WeaponControlCanvas WeaponControlCanvas.BackBT");
 		Assert.Equal (2, PlayerPrefs.GetInt ("unlockLevel"));
 		Assert.False (Play.Get<RawImage> ("ShopScene/locks1").enabled);
 		Assert.True (Play.Get<RawImage> ("ShopScene/locks2").enabled);
@@ -73,7 +73,7 @@ public class MenuTests {
 	[Fact]
 	public void ALockedLevelLoadsNothingButKeepsTheChoice () {
 		Play.Start ();
-		Play.Run ("click ChooseLevel ChooseLevel.PlayBT", "click ChooseCharacter ChooseCharacter.PoliceChar", "wait 0.1", "click ShopScene ShopScene.Level_3");
+		Play.Run ("click ChooseLevel ChooseLevel.PlayBT", "click ChooseCharacter ChooseCharacter.PoliceChar", "click ShopScene ShopScene.Level_3");
 		Assert.Equal (3, PlayerPrefs.GetInt ("GRAND_LEVEL"));
 		Assert.Equal ("ChooseLevel", Engine.scene);
 		Play.Run ("pref unlockLevel 3", "click ShopScene ShopScene.Level_3");

@@ -30,7 +30,7 @@ static class Play {
 	/// </summary>
 	public static void Level (int n, string character = "PoliceChar") {
 		Start ();
-		Run ("click ChooseLevel ChooseLevel.PlayBT", "click ChooseCharacter ChooseCharacter." + character, "wait 0.1",
+		Run ("click ChooseLevel ChooseLevel.PlayBT", "click ChooseCharacter ChooseCharacter." + character,
 			"pref unlockLevel " + n, "click ShopScene ShopScene.Level_" + n, "wait 0.1");
 	}
 

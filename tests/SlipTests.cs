@@ -19,7 +19,7 @@ public class SlipTests {
 		Play.Start ();
 		Play.Run ("click ChooseLevel ChooseLevel.PlayBT", "click ChooseCharacter ChooseCharacter.PoliceChar", "click ShopScene ShopScene.ShopBT",
 			"pref Total_Money 3500", "click ShopManager ShopManager.AK47Click", "click ShopManager ShopManager.YesBT", "click ShopManager ShopManager.AK47Amo",
-			"click WeaponControlCanvas WeaponControlCanvas.BackBT", "wait 0.1", "click ShopScene ShopScene.Level_1", "wait 0.1");
+			"click WeaponControlCanvas WeaponControlCanvas.BackBT", "click ShopScene ShopScene.Level_1", "wait 0.1");
 		Play.Run ("click changegun changegun.rightclick", "click changegun changegun.rightclick", "click changegun changegun.rightclick");
 		Assert.Equal (3, PlayerPrefs.GetInt ("gun"));
 		Assert.Equal ("25", Play.Get<Text> ("changegun/bullet").text);

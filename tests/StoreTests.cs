@@ -5,7 +5,7 @@ using Xunit;
 public class StoreTests {
 	static void Store (int money) {
 		Play.Start ();
-		Play.Run ("click ChooseLevel ChooseLevel.PlayBT", "click ChooseCharacter ChooseCharacter.PoliceChar", "click ShopScene ShopScene.ShopBT", "pref Total_Money " + money, "wait 0.1");
+		Play.Run ("click ChooseLevel ChooseLevel.PlayBT", "click ChooseCharacter ChooseCharacter.PoliceChar", "click ShopScene ShopScene.ShopBT", "pref Total_Money " + money);
 	}
 
 	[Fact]
