@@ -258,10 +258,10 @@ public class AmbulanceCar : MonoBehaviour {
 			}
 
 			if (speed <= topSpeed) {
-				FrontLeftWheel.motorTorque = maxTroque * 1;
-				FrontRightWheel.motorTorque = maxTroque * 1;
-				RearLeftWheel.motorTorque = maxTroque * 1;
-				RearRightWheel.motorTorque = maxTroque * 1;
+				FrontLeftWheel.motorTorque = maxTroque * GearMode;
+				FrontRightWheel.motorTorque = maxTroque * GearMode;
+				RearLeftWheel.motorTorque = maxTroque * GearMode;
+				RearRightWheel.motorTorque = maxTroque * GearMode;
 				
 				RearLeftWheel.brakeTorque = 0;
 				RearRightWheel.brakeTorque = 0;

@@ -106,16 +106,15 @@ public class Bus : MonoBehaviour {
   float newSteer = (maxsteer * (RelativeVector.x / RelativeVector.magnitude));
   FrontLeftWheel.steerAngle = newSteer;
   FrontRightWheel.steerAngle = newSteer;
-  // With a 0.1 m arrival radius the bus must pass almost exactly over a waypoint, or it circles
-  // it.
-  if (RelativeVector.magnitude <= 0.1f) {
+  // A waypoint counts as reached within 1 m, and the bus slows to 4 within 5 m.
+  if (RelativeVector.magnitude <= 1f) {
    curentObj++;
   }
   // Wraps to the first waypoint so the route loops. An empty path still throws on the index above.
   if (curentObj >= path.Count) {
    curentObj = 0;
   }
-  if (RelativeVector.magnitude <= 0.5f) {
+  if (RelativeVector.magnitude <= 5f) {
    topSpeed = 4;
   } else {
    topSpeed = 10;
@@ -184,10 +183,10 @@ public class Bus : MonoBehaviour {
     FrontRightWheel.brakeTorque = 50;
    }
    if (speed <= topSpeed) {
-    FrontLeftWheel.motorTorque = (maxTroque * 1);
-    FrontRightWheel.motorTorque = (maxTroque * 1);
-    RearLeftWheel.motorTorque = (maxTroque * 1);
-    RearRightWheel.motorTorque = (maxTroque * 1);
+    FrontLeftWheel.motorTorque = (maxTroque * GearMode);
+    FrontRightWheel.motorTorque = (maxTroque * GearMode);
+    RearLeftWheel.motorTorque = (maxTroque * GearMode);
+    RearRightWheel.motorTorque = (maxTroque * GearMode);
     RearLeftWheel.brakeTorque = 0;
     RearRightWheel.brakeTorque = 0;
     FrontLeftWheel.brakeTorque = 0;

@@ -7,7 +7,7 @@ using UnityEngine.EventSystems;
 
 /// <summary>
 /// Blue traffic car. It follows the waypoints under pathGroup or is driven by the player; the logic
-/// is as in Bus, with wider waypoint radii.
+/// is as in Bus.
 /// </summary>
 public class CarBlue : MonoBehaviour
 {
@@ -220,10 +220,10 @@ public class CarBlue : MonoBehaviour
             }
             if (speed <= topSpeed)
             {
-                FrontLeftWheel.motorTorque = (maxTroque * 1);
-                FrontRightWheel.motorTorque = (maxTroque * 1);
-                RearLeftWheel.motorTorque = (maxTroque * 1);
-                RearRightWheel.motorTorque = (maxTroque * 1);
+                FrontLeftWheel.motorTorque = (maxTroque * GearMode);
+                FrontRightWheel.motorTorque = (maxTroque * GearMode);
+                RearLeftWheel.motorTorque = (maxTroque * GearMode);
+                RearRightWheel.motorTorque = (maxTroque * GearMode);
                 RearLeftWheel.brakeTorque = 0;
                 RearRightWheel.brakeTorque = 0;
                 FrontLeftWheel.brakeTorque = 0;

@@ -164,9 +164,8 @@ public class CarYellow : MonoBehaviour
     {
         FrontLeftWheel.steerAngle = UserSteer;
         FrontRightWheel.steerAngle = UserSteer;
-        // The divisor here is 1000, not 30000, so the value is 30 times larger. Radius 0.4 at 100
-        // rpm gives 14.4, rounded to 14, which is already over topSpeed 10.
-        speed = 6 * RearLeftWheel.radius * RearLeftWheel.rpm * 60 / 1000;
+        // Rough wheel speed: radius 0.4 at 500 rpm gives 6*0.4*500*60/30000 = 2.4, rounded to 2.
+        speed = 6 * RearLeftWheel.radius * RearLeftWheel.rpm * 60 / 30000;
         speed = Mathf.Round(speed);
         if (IsBreak || Input.GetKey("down"))
         {
@@ -217,10 +216,10 @@ public class CarYellow : MonoBehaviour
             }
             if (speed <= topSpeed)
             {
-                FrontLeftWheel.motorTorque = (maxTroque * 1);
-                FrontRightWheel.motorTorque = (maxTroque * 1);
-                RearLeftWheel.motorTorque = (maxTroque * 1);
-                RearRightWheel.motorTorque = (maxTroque * 1);
+                FrontLeftWheel.motorTorque = (maxTroque * GearMode);
+                FrontRightWheel.motorTorque = (maxTroque * GearMode);
+                RearLeftWheel.motorTorque = (maxTroque * GearMode);
+                RearRightWheel.motorTorque = (maxTroque * GearMode);
                 RearLeftWheel.brakeTorque = 0;
                 RearRightWheel.brakeTorque = 0;
                 FrontLeftWheel.brakeTorque = 0;

@@ -42,6 +42,9 @@ public class Hero : MonoBehaviour {
 		
 		SteerWheel.enabled=false;
 		IsReverse=false;
+		PlayerPrefs.SetInt("VICECITY_ChoosedVehicle", 0);
+		PlayerPrefs.SetInt("VICECITY_CurentVehicle", 0);
+		MapHandle.MeDrive=false;
 	}
 	
 	private void Update()

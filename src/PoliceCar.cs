@@ -258,10 +258,10 @@ private void GetSteer()
 			}
 			if (speed <= topSpeed) 
 			{
-				FrontLeftWheel.motorTorque = maxTroque ;
-				FrontRightWheel.motorTorque = maxTroque ;
-				RearLeftWheel.motorTorque = maxTroque;
-				RearRightWheel.motorTorque = maxTroque;
+				FrontLeftWheel.motorTorque = maxTroque * GearMode;
+				FrontRightWheel.motorTorque = maxTroque * GearMode;
+				RearLeftWheel.motorTorque = maxTroque * GearMode;
+				RearRightWheel.motorTorque = maxTroque * GearMode;
 				RearLeftWheel.brakeTorque = 0;
 				RearRightWheel.brakeTorque = 0;
 				FrontLeftWheel.brakeTorque = 0;

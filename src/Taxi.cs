@@ -220,10 +220,10 @@ public class Taxi : MonoBehaviour {
             }
             if (speed <= topSpeed)
             {
-                FrontLeftWheel.motorTorque = maxTroque * 1.0f;
-                FrontRightWheel.motorTorque = maxTroque * 1.0f;
-                RearLeftWheel.motorTorque = maxTroque * 1.0f;
-                RearRightWheel.motorTorque = maxTroque * 1.0f;
+                FrontLeftWheel.motorTorque = maxTroque * GearMode;
+                FrontRightWheel.motorTorque = maxTroque * GearMode;
+                RearLeftWheel.motorTorque = maxTroque * GearMode;
+                RearRightWheel.motorTorque = maxTroque * GearMode;
                 RearLeftWheel.brakeTorque = 0;
                 RearRightWheel.brakeTorque = 0;
                 FrontLeftWheel.brakeTorque = 0;

@@ -40,9 +40,10 @@ public class DrivingTests {
 			Assert.True (accelerate.enabled && MapHandle.MeDrive, name);
 			Assert.True (Play.Find ("ArowObject" + i).activeSelf, name);
 			wheel = Play.Get<WheelCollider> (name + "/RearLeftWheel");
-			Assert.True (wheel.motorTorque > 0 && wheel.brakeTorque == 0, name);
 			Assert.True (new[] { "Car", "Truck", "Bike" }.Any (e => Play.Get<AudioSource> ("ForSound/" + e + "EngineClip").isPlaying), name);
+			// The seven cars take the reverse gear; the fire truck, tank and bikes drive on.
 			Assert.Equal (i >= 2 && i <= 8 ? (object)(-1) : null, Field (name, "GearMode"));
+			Assert.True (wheel.motorTorque * (i >= 2 && i <= 8 ? -1 : 1) > 0 && wheel.brakeTorque == 0, name);
 			Play.Run ("click MainPlayer Hero.BreakOn");
 			Assert.True (wheel.motorTorque < 0, name);
 			Play.Run ("click MainPlayer Hero.BreakOff", "click MainPlayer Hero.RunClickUp");
@@ -92,6 +93,27 @@ public class DrivingTests {
 	}
 
 	[Fact]
+	public void TheYellowCarIsDrivenAtItsWheelSpeed () {
+		Play.Level (1);
+		WheelCollider wheel = Play.Get<WheelCollider> ("Car_Yellow_1/RearLeftWheel");
+		Play.Run ("trigger MainPlayer Car_Yellow_1/DriveTrigger", "click MainPlayer Hero.CarTakeClick", "click MainPlayer Hero.RunClickDown",
+			"set Car_Yellow_1/RearLeftWheel WheelCollider.rpm 300", "wait 0.04");
+		Assert.Equal (2f, Play.Get<CarYellow> ("Car_Yellow_1").speed);
+		Assert.True (wheel.motorTorque > 0 && wheel.brakeTorque == 0);
+	}
+
+	[Fact]
+	public void ALevelFinishedInACarLeadsToTheNextOnFoot () {
+		Play.Level (1);
+		Play.Run ("trigger MainPlayer Car_Yellow_1/DriveTrigger", "click MainPlayer Hero.CarTakeClick", "set GameHandle GameHandle.KILL_TARGET 2", "wait 2.1",
+			"click GameHandle GameHandle.NextLevelClick", "wait 0.1");
+		Assert.Equal (0, PlayerPrefs.GetInt ("VICECITY_ChoosedVehicle") + PlayerPrefs.GetInt ("VICECITY_CurentVehicle"));
+		Assert.False (MapHandle.MeDrive);
+		Play.Run ("click MainPlayer Hero.RunClickDown", "wait 1");
+		Assert.True (Play.Find ("MainPlayer").transform.position.z > 0.5f);
+	}
+
+	[Fact]
 	public void AVehicleLeftIsResetAfter30sUnlessTakenAgain () {
 		Play.Level (26);
 		Transform bike = Play.Find ("Spot_Bike_1").transform;
@@ -122,6 +144,17 @@ public class DrivingTests {
 		Assert.True (car.transform.position == new Vector3 (-33.37f, -6.5f, -4.41f));
 		Play.Run ("set AMBULANCE_1 Transform.position 0,-8,0", "wait 0.04");
 		Assert.Equal (-6.631f, car.transform.position.y);
+	}
+
+	[Fact]
+	public void TheBusCountsAWaypointWithinAMetre () {
+		Play.Level (19);
+		Bus bus = Play.Get<Bus> ("SchoolBus_1");
+		// The path's first point is its group, where the bus starts; the next is 20 ahead.
+		Assert.Equal (1, bus.curentObj);
+		Play.Run ("set SchoolBus_1 Transform.position 21.46,-6.44,74.63", "wait 0.07");
+		Assert.Equal (2, bus.curentObj);
+		Assert.True (bus.FrontLeftWheel.steerAngle > 0);
 	}
 
 	[Fact]
