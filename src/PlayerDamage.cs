@@ -125,14 +125,13 @@ public class PlayerDamage : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// If this starts while timeScale is 0, the 4-second wait does not advance, and both buttons
-	/// stay disabled until time resumes.
+	/// Both buttons are locked for 4 seconds of real time, so they unlock while timeScale is 0.
 	/// </summary>
 	IEnumerator EnableButton() {
 		HealthNoBT.GetComponent<Button>().interactable = false;
 		HealthYesBT.GetComponent<Button>().interactable = false;
 		
-		yield return new WaitForSeconds(4);
+		yield return new WaitForSecondsRealtime(4);
 		
 		HealthNoBT.GetComponent<Button>().interactable = true;
 		HealthYesBT.GetComponent<Button>().interactable = true;

@@ -104,14 +104,14 @@ public class Timer : MonoBehaviour {
 
 
 	/// <summary>
-	/// Both answer buttons are locked for 4 seconds. WaitForSeconds uses scaled time, so while
-	/// timeScale is 0 they stay locked until it is set back to 1.
+	/// Both answer buttons are locked for 4 seconds of real time, so they unlock while timeScale
+	/// is 0.
 	/// </summary>
 	IEnumerator EnableButton()
 	{
 		TimeNoBT.GetComponent<Button>().interactable=false;
 		TimeYesBT.GetComponent<Button>().interactable=false;
-		yield return new WaitForSeconds (4f);
+		yield return new WaitForSecondsRealtime (4f);
 		TimeNoBT.GetComponent<Button>().interactable=true;
 		TimeYesBT.GetComponent<Button>().interactable=true;
 	}

@@ -78,6 +78,10 @@ public class LevelTests {
 		Play.Run ("click Timer Timer.TimeFull");
 		Assert.True (Play.Get<Canvas> ("Timer/internetcanvas").enabled);
 		Assert.False (Play.Get<Button> ("Timer/TimeYesBT").interactable);
+		// The answer buttons unlock after 4 s of real time while the game stays paused.
+		Play.Run ("wait 4.1");
+		Assert.True (Play.Get<Button> ("Timer/TimeYesBT").interactable && Play.Get<Button> ("Timer/TimeNoBT").interactable);
+		Assert.Equal (0f, Time.timeScale);
 		Play.Run ("click Timer Timer.NoBT", "click Timer Timer.RateUsBT");
 		Assert.True (Play.Get<Canvas> ("Timer/youlosscanvas").enabled);
 		Assert.True (Play.Said ("ad asked for: interstitial"));
