@@ -26,10 +26,11 @@ public class GreenMaleFightControl : MonoBehaviour {
 	public void OnTriggerEnter(Collider col) 
 	{
 		if (col.gameObject.tag == "Player") {
-			// The integer form of Random.Range excludes the upper bound, so ratio is 1 to 9. The
-			// value persists and drives OnTriggerStay.
+			// The integer form of Random.Range excludes the upper bound, so ratio is 1 to 9: the top
+			// roll, 9, punches every 3 s and 8 every 0.2 s. The value persists and drives
+			// OnTriggerStay.
 			ratio = Random.Range (1, 10);
-			if(ratio>9)
+			if(ratio>=9)
 			{
 				StartCoroutine("DelayPunch");
 			}else if(ratio==8)

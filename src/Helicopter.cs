@@ -78,7 +78,7 @@ public class Helicopter : MonoBehaviour {
 
     void ManageSpeed()
 	{//Set Speed according to player
-		// Vehicle index 0 to 10 picks a root object by absolute path; any other value keeps the
+		// Vehicle index 0 to 11 picks a root object by absolute path; any other value keeps the
 		// previous PLAYER.
 		int GetPlayer = PlayerPrefs.GetInt ("VICECITY_ChoosedVehicle");
 		if(GetPlayer==0)
@@ -124,6 +124,10 @@ public class Helicopter : MonoBehaviour {
 		else if(GetPlayer==10)
 		{
 			PLAYER=transform.Find("/Bike").transform;
+		}
+		else if(GetPlayer==11)
+		{
+			PLAYER=transform.Find("/Spot_Bike_1").transform;
 		}
 		Vector3 dir = PLAYER.position - this.transform.position;
 		float sqrLen = dir.sqrMagnitude;

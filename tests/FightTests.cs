@@ -55,6 +55,19 @@ public class FightTests {
 	}
 
 	[Fact]
+	public void TheFightingMalesTopRollPunches () {
+		Play.Level (3);
+		GreenMaleFightControl male = Play.Get<GreenMaleFightControl> ("GreenMale_1");
+		Play.Run ("trigger MainPlayer GreenMale_1");
+		for (int i = 0; i < 200 && male.ratio != 9; i++) {
+			Play.Run ("leave MainPlayer GreenMale_1", "trigger MainPlayer GreenMale_1");
+		}
+		Assert.Equal (9, male.ratio);
+		Play.Run ("stay MainPlayer GreenMale_1", "wait 3.1");
+		Assert.Equal ("punching", Play.Get<Animation> ("GreenMale_1").clip);
+	}
+
+	[Fact]
 	public void PolicePunchInContactAndShootInRange () {
 		Play.Level (3);
 		Animation police = Play.Get<Animation> ("Police_1");
@@ -99,6 +112,9 @@ public class FightTests {
 		Play.Run ("click MainPlayer PlayerDamage.FullVideo");
 		Assert.True (player.Internetcanvas.enabled && player.HealthCanvas.enabled);
 		Assert.False (player.HealthYesBT.interactable);
+		Play.Run ("wait 4.1");
+		Assert.True (player.HealthYesBT.interactable && player.HealthNoBT.interactable);
+		Assert.Equal (0f, Time.timeScale);
 		Play.Run ("click MainPlayer PlayerDamage.InternetOkBT", "click MainPlayer PlayerDamage.FreeCoinsBT", "click MainPlayer PlayerDamage.NoBT");
 		Assert.False (player.Internetcanvas.enabled);
 		Assert.False (player.freecoinsBT.interactable);
@@ -131,6 +147,16 @@ public class FightTests {
 		Assert.True (Play.Get<AudioSource> ("ForSound/helicopterclip").isPlaying);
 		Play.Run ("leave MainPlayer HeliCopter_1/SoundZone");
 		Assert.False (Play.Get<AudioSource> ("ForSound/helicopterclip").isPlaying);
+	}
+
+	[Fact]
+	public void HelicoptersFireAtTheRiddenSpotBike () {
+		Play.Level (16);
+		Transform heli = Play.Find ("HeliCopter_1").transform;
+		Play.Run ("trigger MainPlayer Spot_Bike_1/DriveTrigger", "click MainPlayer Hero.CarTakeClick", "set Spot_Bike_1 Transform.position 60,-6.631,60",
+			"set HeliCopter_1 Transform.position 62,-4,62", "wait 1");
+		Assert.True (heli.position == new Vector3 (62, -4, 62));
+		Assert.NotNull (GameObject.Find ("EnemyBullet(Clone)"));
 	}
 
 	[Fact]
