@@ -165,7 +165,7 @@ public class AmbulanceCar : MonoBehaviour {
 		}
 		if (curentObj>=path.Count)
 		{
-			curentObj=0;
+			curentObj=1;
 		}
 		
 		// Slows to 4 within 10 units of the current waypoint so turns are not overshot; the value
@@ -224,7 +224,7 @@ public class AmbulanceCar : MonoBehaviour {
 				FrontLeftWheel.brakeTorque = 50;
 				FrontRightWheel.brakeTorque = 50;
 			}
-			if (speed <= topSpeed) {
+			if (Mathf.Abs(speed) <= topSpeed) {
 				FrontLeftWheel.motorTorque = maxTroque * -1;
 				FrontRightWheel.motorTorque = maxTroque * -1;
 				RearLeftWheel.motorTorque = maxTroque * -1;
@@ -257,7 +257,7 @@ public class AmbulanceCar : MonoBehaviour {
 				FrontRightWheel.brakeTorque = 50;
 			}
 
-			if (speed <= topSpeed) {
+			if (Mathf.Abs(speed) <= topSpeed) {
 				FrontLeftWheel.motorTorque = maxTroque * GearMode;
 				FrontRightWheel.motorTorque = maxTroque * GearMode;
 				RearLeftWheel.motorTorque = maxTroque * GearMode;

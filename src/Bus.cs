@@ -87,12 +87,11 @@ public class Bus : MonoBehaviour {
   CarInAir = false;
  }
  void GetPath () {
-  // GetComponentsInChildren includes pathGroup itself, which is kept as the first waypoint. Only
-  // this bus's own transform is skipped.
+  // GetComponentsInChildren includes pathGroup itself, which is left out of the waypoints.
   Transform[] pathTransform = pathGroup.GetComponentsInChildren<Transform> ();
   path = new List<Transform> ();
   for (int i = 0; i < pathTransform.Length; i++) {
-   if (pathTransform[i] != transform) {
+   if (pathTransform[i] != pathGroup) {
     path.Add (pathTransform[i]);
    }
   }
@@ -154,9 +153,8 @@ public class Bus : MonoBehaviour {
     FrontLeftWheel.brakeTorque = 50;
     FrontRightWheel.brakeTorque = 50;
    }
-   // Negative rpm makes speed negative, so in reverse this branch always holds and there is no
-   // reverse limit.
-   if (speed <= topSpeed) {
+   // Negative rpm makes speed negative, so the limit is taken on its size in both directions.
+   if (Mathf.Abs (speed) <= topSpeed) {
     FrontLeftWheel.motorTorque = (maxTroque * -1);
     FrontRightWheel.motorTorque = (maxTroque * -1);
     RearLeftWheel.motorTorque = (maxTroque * -1);
@@ -182,7 +180,7 @@ public class Bus : MonoBehaviour {
     FrontLeftWheel.brakeTorque = 50;
     FrontRightWheel.brakeTorque = 50;
    }
-   if (speed <= topSpeed) {
+   if (Mathf.Abs (speed) <= topSpeed) {
     FrontLeftWheel.motorTorque = (maxTroque * GearMode);
     FrontRightWheel.motorTorque = (maxTroque * GearMode);
     RearLeftWheel.motorTorque = (maxTroque * GearMode);

@@ -100,13 +100,12 @@ public class CarBlue : MonoBehaviour
 
     void GetPath()
     {
-        // Includes pathGroup's own transform as the first waypoint. Only this car's transform is
-        // excluded.
+        // GetComponentsInChildren returns pathGroup itself too; it is left out of the waypoints.
         Transform[] pathTransform = pathGroup.GetComponentsInChildren<Transform>();
         path = new List<Transform>();
         for (int i = 0; i < pathTransform.Length; i++)
         {
-            if (pathTransform[i] != transform)
+            if (pathTransform[i] != pathGroup)
             {
                 path.Add(pathTransform[i]);
             }
@@ -182,8 +181,8 @@ public class CarBlue : MonoBehaviour
                 FrontLeftWheel.brakeTorque = 50;
                 FrontRightWheel.brakeTorque = 50;
             }
-            // Negative rpm makes speed negative, so reverse is never limited by topSpeed.
-            if (speed <= topSpeed)
+            // Negative rpm makes speed negative, so reverse is limited by its size.
+            if (Mathf.Abs(speed) <= topSpeed)
             {
                 FrontLeftWheel.motorTorque = (maxTroque * -1);
                 FrontRightWheel.motorTorque = (maxTroque * -1);
@@ -218,7 +217,7 @@ public class CarBlue : MonoBehaviour
                 FrontRightWheel.brakeTorque = 50;
 
             }
-            if (speed <= topSpeed)
+            if (Mathf.Abs(speed) <= topSpeed)
             {
                 FrontLeftWheel.motorTorque = (maxTroque * GearMode);
                 FrontRightWheel.motorTorque = (maxTroque * GearMode);

@@ -98,12 +98,12 @@ public class CarYellow : MonoBehaviour
 
     void GetPath()
     {
-        // pathGroup's own transform stays in the list as the first waypoint.
+        // GetComponentsInChildren returns pathGroup itself too; it is left out of the waypoints.
         Transform[] pathTransform = pathGroup.GetComponentsInChildren<Transform>();
         path = new List<Transform>();
         for (int i = 0; i < pathTransform.Length; i++)
         {
-            if (pathTransform[i] != transform)
+            if (pathTransform[i] != pathGroup)
             {
                 path.Add(pathTransform[i]);
             }
@@ -178,8 +178,8 @@ public class CarYellow : MonoBehaviour
                 FrontLeftWheel.brakeTorque = 50;
                 FrontRightWheel.brakeTorque = 50;
             }
-            // Negative rpm makes speed negative, so reverse has no cap.
-            if (speed <= topSpeed)
+            // Negative rpm makes speed negative, so reverse is capped by its size.
+            if (Mathf.Abs(speed) <= topSpeed)
             {
                 FrontLeftWheel.motorTorque = (maxTroque * -1);
                 FrontRightWheel.motorTorque = (maxTroque * -1);
@@ -214,7 +214,7 @@ public class CarYellow : MonoBehaviour
                 FrontRightWheel.brakeTorque = 50;
 
             }
-            if (speed <= topSpeed)
+            if (Mathf.Abs(speed) <= topSpeed)
             {
                 FrontLeftWheel.motorTorque = (maxTroque * GearMode);
                 FrontRightWheel.motorTorque = (maxTroque * GearMode);

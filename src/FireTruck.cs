@@ -22,7 +22,7 @@ public class FireTruck : MonoBehaviour
 	private List<Transform> path;
 	public Transform pathGroup;
 	/// <summary>
-	/// Starts at 1, skipping path[0], which is pathGroup's own position. ResetMe restarts at 0.
+	/// Starts at 1, skipping path[0], which is pathGroup's own position. The loop and ResetMe return to 1.
 	/// </summary>
 	public int curentObj = 1;
 	public bool IsRunnable;
@@ -146,7 +146,7 @@ public class FireTruck : MonoBehaviour
 		// Wrapping right after the increment keeps the index in range, so the route loops.
 		if(curentObj>=path.Count)
 		{
-			curentObj=0;
+			curentObj=1;
 		}
 		//FOR SLOWDOWN IF NEAR WAY POINT
 		if (RelativeWaypointPosition.magnitude <= 10)
@@ -198,7 +198,7 @@ public class FireTruck : MonoBehaviour
                 FrontRightWheel.brakeTorque = 50f;
             }
 
-            if (speed <= topSpeed)
+            if (Mathf.Abs(speed) <= topSpeed)
             {
                 FrontLeftWheel.motorTorque = maxTroque * -1.0f;
                 FrontRightWheel.motorTorque = maxTroque * -1.0f;
@@ -230,7 +230,7 @@ public class FireTruck : MonoBehaviour
                 FrontLeftWheel.brakeTorque = 50f;
                 FrontRightWheel.brakeTorque = 50f;
             }
-            if (speed <= topSpeed)
+            if (Mathf.Abs(speed) <= topSpeed)
             {
                 FrontLeftWheel.motorTorque = maxTroque * 1.0f;
                 FrontRightWheel.motorTorque = maxTroque * 1.0f;
@@ -276,7 +276,7 @@ public class FireTruck : MonoBehaviour
 		{
 			this.transform.position = new Vector3 (-21.7f, -6.5f, 15.47f);
 			this.transform.rotation = Quaternion.Euler (0, 90, 0);
-			curentObj = 0;	
+			curentObj = 1;	
 			IsDriveUser = false;
 			IsRunnable = true;
 		}		

@@ -69,7 +69,7 @@ public class Helicopter : MonoBehaviour {
 		path = new List<Transform>();
 		foreach (Transform path1c in path1)
 		{
-			if (path1c != this.transform)
+			if (path1c != HeliPathGroup)
 			{
 				path.Add(path1c);
 			}

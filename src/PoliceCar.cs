@@ -175,7 +175,7 @@ private void GetSteer()
 	}
 	if(curentObj >=path.Count)
 	{
-		curentObj = 0;
+		curentObj = 1;
 	}
 	if (RelativeVector.magnitude <= 5) 
 	{
@@ -212,7 +212,7 @@ private void GetSteer()
 
 
 		// This is taken from wheel rpm, not body velocity, and is signed. Radius 0.5 at 1000 rpm
-		// gives 6. Reverse spin gives a negative value, which always passes the topSpeed check.
+		// gives 6. Reverse spin gives a negative value, so the topSpeed checks take its size.
 		speed = 6f * RearLeftWheel.radius * RearLeftWheel.rpm * 60f / 30000f;
 		speed = Mathf.Round(speed);
 		if (IsBreak || Input.GetKey ("down")) 
@@ -224,7 +224,7 @@ private void GetSteer()
 				FrontLeftWheel.brakeTorque = 50;
 				FrontRightWheel.brakeTorque = 50;
 			}
-			if (speed <= topSpeed) 
+			if (Mathf.Abs(speed) <= topSpeed) 
 			{
 				FrontLeftWheel.motorTorque = maxTroque * -1;
 				FrontRightWheel.motorTorque = maxTroque * -1;
@@ -256,7 +256,7 @@ private void GetSteer()
 				FrontLeftWheel.brakeTorque = 50;
 				FrontRightWheel.brakeTorque = 50;
 			}
-			if (speed <= topSpeed) 
+			if (Mathf.Abs(speed) <= topSpeed) 
 			{
 				FrontLeftWheel.motorTorque = maxTroque * GearMode;
 				FrontRightWheel.motorTorque = maxTroque * GearMode;
@@ -296,12 +296,12 @@ private void GetSteer()
     public void ResetMe()
     {
 		// There is no reset while AheadPlayer is set. Otherwise the car returns to a fixed pose,
-		// heads for index 0 first, and goes back to route following.
+		// heads for its first waypoint (index 1), and goes back to route following.
 		if (!AheadPlayer)
         {
 		    transform.position = new Vector3(-5.58f, -6.38f, -48.89f);
 		    transform.rotation = Quaternion.Euler(0, 0, 0);
-		    curentObj = 0;
+		    curentObj = 1;
 		    IsDriveUser = false;
 		    IsRunnable = true;
         }

@@ -101,13 +101,12 @@ public class Taxi : MonoBehaviour {
 
     void GetPath()
 	{//GET CAR WAY POINT
-		// GetComponentsInChildren also returns pathGroup itself, so the group's own position
-		// becomes path[0]; the filter only drops this car if it sits under the group.
+		// GetComponentsInChildren also returns pathGroup itself, which the filter leaves out.
 		Transform[] path1 = pathGroup.GetComponentsInChildren<Transform>();
 		path = new List<Transform>();
 		foreach (Transform path1c in path1)
 		{
-			if (path1c != this.transform)
+			if (path1c != pathGroup)
 			{
 				path.Add(path1c);
 			}
@@ -170,8 +169,8 @@ public class Taxi : MonoBehaviour {
 		FrontLeftWheel.steerAngle =UserSteer;
 		FrontRightWheel.steerAngle =UserSteer;
 		// Speed comes from rear-left wheel spin: radius 0.4 at 500 rpm gives 6*0.4*500*60/30000 =
-		// 2.4, rounded to 2. It is negative while rolling backward, so the limit checks below
-		// always pass in reverse.
+		// 2.4, rounded to 2. It is negative while rolling backward, so the limit checks below take
+		// its size.
 		speed=(6*RearLeftWheel.radius*RearLeftWheel.rpm*60)/30000;
 		speed=Mathf.Round(speed);
 		// Brake input wins when both are held. With neither, all four wheels brake with
@@ -186,7 +185,7 @@ public class Taxi : MonoBehaviour {
                 FrontRightWheel.brakeTorque = 50f;
             }
 
-            if (speed <= topSpeed)
+            if (Mathf.Abs(speed) <= topSpeed)
             {
                 FrontLeftWheel.motorTorque = maxTroque * -1.0f;
                 FrontRightWheel.motorTorque = maxTroque * -1.0f;
@@ -218,7 +217,7 @@ public class Taxi : MonoBehaviour {
                 FrontLeftWheel.brakeTorque = 50f;
                 FrontRightWheel.brakeTorque = 50f;
             }
-            if (speed <= topSpeed)
+            if (Mathf.Abs(speed) <= topSpeed)
             {
                 FrontLeftWheel.motorTorque = maxTroque * GearMode;
                 FrontRightWheel.motorTorque = maxTroque * GearMode;

@@ -190,6 +190,10 @@ namespace UnityEngine {
 		public static float Round (float f) {
 			return (float)Math.Round (f);
 		}
+
+		public static float Abs (float f) {
+			return Math.Abs (f);
+		}
 	}
 
 	public static class Random {

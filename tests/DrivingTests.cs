@@ -100,6 +100,9 @@ public class DrivingTests {
 			"set Car_Yellow_1/RearLeftWheel WheelCollider.rpm 300", "wait 0.04");
 		Assert.Equal (2f, Play.Get<CarYellow> ("Car_Yellow_1").speed);
 		Assert.True (wheel.motorTorque > 0 && wheel.brakeTorque == 0);
+		// Braking while rolling backward at 12 is over the limit of 10: the wheels brake.
+		Play.Run ("click MainPlayer Hero.BreakOn", "set Car_Yellow_1/RearLeftWheel WheelCollider.rpm -2000", "wait 0.04");
+		Assert.True (wheel.motorTorque == 0 && wheel.brakeTorque == 20);
 	}
 
 	[Fact]
@@ -147,13 +150,20 @@ public class DrivingTests {
 	}
 
 	[Fact]
-	public void TheBusCountsAWaypointWithinAMetre () {
-		Play.Level (19);
+	public void TrafficLoopsOverItsWaypointsAndTheBusCountsOneWithinAMetre () {
+		Play.Level (26);
 		Bus bus = Play.Get<Bus> ("SchoolBus_1");
-		// The path's first point is its group, where the bus starts; the next is 20 ahead.
-		Assert.Equal (1, bus.curentObj);
+		Play.Run ("set Car_Yellow_1 CarYellow.IsRunnable true", "set AMBULANCE_1 AmbulanceCar.curentObj 4", "set AMBULANCE_1 Transform.position -8,-6.5,-20",
+			"set POLICE_CAR_1 PoliceCar.curentObj 4", "set POLICE_CAR_1 Transform.position 10,-6.5,10", "wait 0.04");
+		// A path's group stands where its car starts and is no waypoint: the first is 20 ahead.
+		foreach (string name in new[] { "Car_Yellow_1", "Taxi_1", "Car_Blue_1", "Car_Green_1", "SchoolBus_1" }) {
+			Assert.Equal (0, (int)Field (name, "curentObj"));
+		}
+		// Where index 0 is the group, the loop goes on from the last waypoint at index 1.
+		Assert.Equal (1, Play.Get<AmbulanceCar> ("AMBULANCE_1").curentObj);
+		Assert.Equal (1, Play.Get<PoliceCar> ("POLICE_CAR_1").curentObj);
 		Play.Run ("set SchoolBus_1 Transform.position 21.46,-6.44,74.63", "wait 0.07");
-		Assert.Equal (2, bus.curentObj);
+		Assert.Equal (1, bus.curentObj);
 		Assert.True (bus.FrontLeftWheel.steerAngle > 0);
 	}
 

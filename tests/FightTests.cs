@@ -136,6 +136,8 @@ public class FightTests {
 		Vector3 start = heli.position;
 		Play.Run ("wait 1");
 		Assert.Equal (3f, (heli.position - start).magnitude, 1);
+		// The first waypoint is 30 ahead; the path's group at the origin is none.
+		Assert.True (heli.position.z > start.z);
 		Assert.NotEqual (0f, rotor.eulerAngles.y);
 		Play.Run ("set HeliCopter_1 Transform.position 5,-4,5", "wait 1");
 		Assert.True (heli.position == new Vector3 (5, -4, 5));
