@@ -102,7 +102,10 @@ public class Hero : MonoBehaviour {
 								{
 									if (Input.GetTouch(0).phase == TouchPhase.Moved) 
 									{
-										if(!myRect.Contains(e.mousePosition) && !myRect1.Contains(e1.mousePosition)) // it is for joystick area
+										// Event.current is null outside OnGUI, so the touch's own position is taken, turned
+										// to GUI space (y down) in which the areas are given.
+										Vector2 touchPos=new Vector2(Input.GetTouch(0).position.x,Screen.height-Input.GetTouch(0).position.y);
+										if(!myRect.Contains(touchPos) && !myRect1.Contains(touchPos)) // it is for joystick area
 									{
 									Vector2 delta = Input.GetTouch (0).deltaPosition;
 									

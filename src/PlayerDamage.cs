@@ -71,7 +71,8 @@ public class PlayerDamage : MonoBehaviour {
 				YouLossCanvas.enabled = true;
 				HealthCanvas.enabled=false;
 				EnableGameOverCanvas();
-				Time.timeScale =0f;
+				// Time runs for the death animation; playerDeathanim freezes it 2 s later.
+				Time.timeScale =1f;
 				
 			}
 		

@@ -61,8 +61,6 @@ public class PlayerHandsControl : MonoBehaviour {
 
 	public void OnTriggerEnter(Collider col) {
 		if(col.gameObject.tag == "male") {
-			// The coroutines read this shared field when they resume, so they act on the most
-			// recently hit male.
 			tempmale=col.gameObject;
 			// Lookups assume each character is a direct child of its named root and has a unique
 			// name, because Find returns the first match.
@@ -82,15 +80,15 @@ public class PlayerHandsControl : MonoBehaviour {
 				GameObject Forsound = GameObject.Find ("ForSound");
 				BGSound foraudio = Forsound.GetComponent<BGSound>();
 				foraudio.ManHitPlay();
-				// Started by name so StopCoroutine("maleanim") can cancel it on death. That stops
-				// every running maleanim on this component.
-				StartCoroutine ("maleanim");
+				// Runs on the hit male's own script and for him alone, so a hit on another male
+				// neither redirects it nor, on death, stops it.
+				malehealth.StartCoroutine (maleanim (col.gameObject));
 				
 				
 				if(malehealth.MaleHealth <= 0f)
 				{			
 					
-					StopCoroutine("maleanim");
+					malehealth.StopAllCoroutines();
 					male.GetComponent<Animation>().CrossFade("death");
 					// Gravity is turned off because the capsule collider is destroyed next;
 					// otherwise the body could fall through the ground.
@@ -137,11 +135,11 @@ public class PlayerHandsControl : MonoBehaviour {
 					GameObject Forsound = GameObject.Find ("ForSound");
 					BGSound foraudio = Forsound.GetComponent<BGSound>();
 					foraudio.GirlHitPlay();
-					StartCoroutine ("girlanim");
+					girlhealth.StartCoroutine (girlanim (col.gameObject));
 				}
 				
 				if(girlhealth.GirlHealth <= 0f) {		
-					StopCoroutine("girlanim");
+					girlhealth.StopAllCoroutines();
 					girl.GetComponent<Animation>().Play("death");
 					girl.GetComponent<Rigidbody>().constraints =RigidbodyConstraints.FreezeAll;
 					girl.GetComponent<Rigidbody>().useGravity = false; 
@@ -240,7 +238,7 @@ public class PlayerHandsControl : MonoBehaviour {
 
 	}
 			
-	IEnumerator girlanim() {
+	IEnumerator girlanim(GameObject tempgirl) {
 		yield return new WaitForSeconds(0.5f);
 		girlname = "GirlCharacter/" + tempgirl.name;
 		GameObject go2 = GameObject.Find (girlname);
@@ -256,7 +254,7 @@ public class PlayerHandsControl : MonoBehaviour {
 		tempgirl.GetComponent<Animation>().Stop("run");
 		
 	}
-	IEnumerator maleanim() {
+	IEnumerator maleanim(GameObject tempmale) {
 		yield return new WaitForSeconds(0.5f);
 		MyName = "MaleCharacter/" + tempmale.name;
 		GameObject go = GameObject.Find (MyName);

@@ -70,13 +70,13 @@ public class PlayerLeftFootDamage : MonoBehaviour {
             BGSound bgsound = gog.GetComponent<BGSound>();
             bgsound.ManHitPlay();
 
-            // Started by name so that StopCoroutine("maleanim") can cancel it on death. Every hit
-            // starts another instance.
-            StartCoroutine("maleanim");
+            // Runs on the kicked male's own script and for him alone, so a kick on another male
+            // neither redirects it nor, on death, stops it. Every hit starts another instance.
+            mc1.StartCoroutine(maleanim(col.gameObject));
             // Health is read after the damage is applied, so the hit that reaches 0 also runs this
             // death branch.
             if (mc1.MaleHealth <= 0) {
-                StopCoroutine("maleanim");
+                mc1.StopAllCoroutines();
                 col.GetComponent<Animation>().Play("death");
                 // Freezing the body and turning off gravity keeps the corpse in place while
                 // "death" plays and the collider is gone.
@@ -110,9 +110,9 @@ public class PlayerLeftFootDamage : MonoBehaviour {
             BGSound bgsound = ggo.GetComponent<BGSound>();
             bgsound.GirlHitPlay();
 
-            StartCoroutine("girlanim");
+            gf.StartCoroutine(girlanim(col.gameObject));
             if (gf.GirlHealth <= 0) {
-                StopCoroutine("girlanim");
+                gf.StopAllCoroutines();
                 col.GetComponent<Animation>().Play("death");
                 go1.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezeRotation | RigidbodyConstraints.FreezePositionX | RigidbodyConstraints.FreezePositionY | RigidbodyConstraints.FreezePositionZ;
                 go1.GetComponent<Rigidbody>().useGravity = false;
@@ -197,11 +197,10 @@ public class PlayerLeftFootDamage : MonoBehaviour {
     }
 
     /// <summary>
-    /// Runs 0.5 seconds after a hit. It uses tempgirl as it is then, which is the girl hit most
-    /// recently. Speed goes from 0.9 back to 0.4 after 20 seconds. An older instance still resets
-    /// speed 20 seconds after its own start.
+    /// Runs 0.5 seconds after a hit, on the girl that hit reached. Speed goes from 0.9 back to 0.4
+    /// after 20 seconds. An older instance still resets speed 20 seconds after its own start.
     /// </summary>
-    IEnumerator girlanim() {
+    IEnumerator girlanim(GameObject tempgirl) {
         yield return new WaitForSeconds(0.5f);
         girlname = "GirlCharacter" + "/" + tempgirl.name;
         GameObject go2 = GameObject.Find(girlname);
@@ -219,9 +218,9 @@ public class PlayerLeftFootDamage : MonoBehaviour {
 
     }
     /// <summary>
-    /// Same as girlanim, but for the male hit most recently.
+    /// Same as girlanim, but for a male.
     /// </summary>
-    IEnumerator maleanim() {
+    IEnumerator maleanim(GameObject tempmale) {
         yield return new WaitForSeconds(0.5f);
 
         MyName = "MaleCharacter" + "/" + tempmale.name;

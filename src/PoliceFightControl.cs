@@ -84,8 +84,8 @@ public class PoliceFightControl : MonoBehaviour {
 
     public void OnCollisionExit(Collision col) {
 
-        // rotation.y is a quaternion component between -1 and 1, and it is used here as degrees.
-        this.transform.rotation = Quaternion.Euler(0, col.transform.rotation.y, 0);
+        // The officer is set upright, turned to the yaw in degrees of the body it touched.
+        this.transform.rotation = Quaternion.Euler(0, col.transform.eulerAngles.y, 0);
         if (col.gameObject.tag == "Player") {
             policecanvas.enabled = false;
             Wander wander = GetComponent<Wander>() as Wander;

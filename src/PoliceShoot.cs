@@ -55,9 +55,8 @@ public class PoliceShoot : MonoBehaviour {
     }
 
     public void OnTriggerExit(Collider col) {
-        // this.transform.rotation.y is a quaternion component between -1 and 1, and it is used
-        // here as degrees.
-        police.transform.rotation = Quaternion.Euler(0, this.transform.rotation.y, 0);
+        // The officer is set upright at this trigger's yaw in degrees, which turns with him.
+        police.transform.rotation = Quaternion.Euler(0, this.transform.eulerAngles.y, 0);
         if (col.gameObject.tag == "Player") {
             gun.SetActive(false);
             Wander wander = police.GetComponent<Wander>() as Wander;

@@ -92,11 +92,11 @@ namespace UnityEngine {
 		}
 
 		/// <summary>
-		/// One finger dragging at (x, y) by (dx, dy) during the next frame.
+		/// One finger dragging at (x, y) by (dx, dy) during the next frame; y is taken down from the
+		/// top, and the touch's position is in screen space, up from the bottom, as in the engine.
 		/// </summary>
 		public static void Touch (float x, float y, float dx, float dy) {
-			Input.touches.Add (new Touch { phase = TouchPhase.Moved, deltaPosition = new Vector2 (dx, dy) });
-			Event.current.mousePosition = new Vector2 (x, y);
+			Input.touches.Add (new Touch { phase = TouchPhase.Moved, position = new Vector2 (x, Screen.height - y), deltaPosition = new Vector2 (dx, dy) });
 		}
 
 		public static void Frame (float seconds) {

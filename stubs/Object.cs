@@ -345,7 +345,7 @@ namespace UnityEngine {
 			}
 		}
 
-		internal void StopAllCoroutines () {
+		public void StopAllCoroutines () {
 			foreach (Coroutine c in routines) {
 				c.done = true;
 			}

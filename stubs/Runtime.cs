@@ -42,6 +42,7 @@ namespace UnityEngine {
 
 	public struct Touch {
 		public TouchPhase phase;
+		public Vector2 position;
 		public Vector2 deltaPosition;
 	}
 
@@ -73,9 +74,12 @@ namespace UnityEngine {
 		}
 	}
 
+	/// <summary>
+	/// As in the engine, current is the event that OnGUI is handling, and null outside OnGUI: no
+	/// script here has one.
+	/// </summary>
 	public class Event {
-		public static Event current = new Event ();
-		public Vector2 mousePosition;
+		public static Event current;
 	}
 
 	public static class Screen {

@@ -48,5 +48,10 @@ public class ConnectionTests {
 		Assert.False (player.HealthCanvas.enabled || player.Internetcanvas.enabled);
 		Assert.Equal (1f, Time.timeScale);
 		Assert.False (GoogleMobileAdsDemoScript.adscheck);
+		// Low again after the revive: the loss screen, and time runs on for the death animation.
+		Play.Run ("set MainPlayer PlayerDamage.health 7", "collide MainPlayer PlayerBullet");
+		Assert.True (player.YouLossCanvas.enabled && Time.timeScale == 1f);
+		Play.Run ("wait 2.1");
+		Assert.Equal (0f, Time.timeScale);
 	}
 }

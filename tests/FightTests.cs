@@ -31,6 +31,17 @@ public class FightTests {
 	}
 
 	[Fact]
+	public void AHitMaleRunsFor20sWhateverBefallsAnother () {
+		Play.Level (3);
+		WanderMale first = Play.Get<WanderMale> ("Male_1"), second = Play.Get<WanderMale> ("GreenMale_1");
+		Play.Run ("trigger MainPlayer/LeftFoot Male_1", "wait 1", "trigger MainPlayer/LeftFoot GreenMale_1", "wait 20");
+		Assert.True (first.speed == 0.4f && first.GetComponent<Animation> ().clip == "walk");
+		Assert.True (second.speed == 0.9f && second.GetComponent<Animation> ().clip == "run");
+		Play.Run ("wait 1", "trigger MainPlayer/Hands Male_1", "set GreenMale_1 MaleFightControl.MaleHealth 10", "wait 1", "trigger MainPlayer/Hands GreenMale_1", "wait 19.6");
+		Assert.True (first.speed == 0.4f && first.GetComponent<Animation> ().clip == "walk");
+	}
+
+	[Fact]
 	public void PedestriansAreHurtByADrivenCarAndFightBackOrFlee () {
 		Play.Level (3);
 		Play.Run ("trigger MainPlayer Car_Yellow_1/DriveTrigger", "click MainPlayer Hero.CarTakeClick", "collide Car_Yellow_1 Male_1", "collide Car_Yellow_1 Police_1");
@@ -75,8 +86,9 @@ public class FightTests {
 		Assert.Equal ("cross_punch", police.clip);
 		Assert.False (Play.Get<Collider> ("Police_1/shootTrigger").enabled);
 		Assert.Equal ("receive_punch", Play.Get<Animation> ("MainPlayer/Foot").clip);
-		Play.Run ("leave Police_1 MainPlayer");
+		Play.Run ("set MainPlayer Transform.eulerAngles 0,90,0", "leave Police_1 MainPlayer");
 		Assert.True (Play.Get<Collider> ("Police_1/shootTrigger").enabled && Play.Get<Wander> ("Police_1").enabled);
+		Assert.Equal (90f, police.transform.eulerAngles.y, 1);
 		Play.Run ("trigger Police_1/shootTrigger MainPlayer", "stay Police_1/shootTrigger MainPlayer");
 		Assert.Equal ("shooting", police.clip);
 		Assert.True (Play.Find ("Police_1/shootTrigger/gun").activeSelf);
@@ -84,6 +96,9 @@ public class FightTests {
 		Assert.NotNull (GameObject.Find ("EnemyBullet(Clone)"));
 		Play.Run ("wait 1.3");
 		Assert.True (Play.Get<AudioSource> ("ForSound/PistolSound").isPlaying);
+		// The trigger turns with its officer in the engine; he leaves upright at its yaw.
+		Play.Run ("set Police_1/shootTrigger Transform.eulerAngles 0,45,0", "leave Police_1/shootTrigger MainPlayer");
+		Assert.Equal (45f, police.transform.eulerAngles.y, 1);
 	}
 
 	[Fact]
