@@ -12,7 +12,7 @@ public class ABAccident : MonoBehaviour {
 		
 		// The ambulance is looked up by the exact name "AMBULANCE_1".
 		MyParent = GameObject.Find ("AMBULANCE_1");
-		ABC = (AmbulanceCar)MyParent.GetComponent (typeof(AmbulanceCar));
+		ABC = MyParent.GetComponent<AmbulanceCar> ();
 		
 	}
 	

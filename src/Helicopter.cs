@@ -165,7 +165,7 @@ public class Helicopter : MonoBehaviour {
 			// The first shot comes 0.2 s after firing begins, then one every 0.2 s.
 			yield return new WaitForSeconds (0.2f);
 			GameObject newbulet=new GameObject();
-			newbulet=(GameObject)GameObject.Instantiate(BuletPref,BuletPos.position,BuletPos.rotation);
+			newbulet=GameObject.Instantiate(BuletPref,BuletPos.position,BuletPos.rotation);
 			newbulet.GetComponent<Rigidbody>().AddForce(newbulet.transform.forward*1.0f);
 			// Needs a scene object named ForSound that carries BGSound.
 			GameObject go=GameObject.Find ("ForSound");

@@ -90,7 +90,7 @@ public class MaleFightControl : MonoBehaviour {
 				Destroy (GetComponent<CapsuleCollider>());
 				GameHandle.KILL_TARGET++;
 				Vector3 pos = new Vector3 (transform.position.x, transform.position.y + 0.1f, transform.position.z);
-				GameObject go2=	Instantiate (money, pos, Quaternion.identity) as GameObject;
+				Instantiate (money, pos, Quaternion.identity);
 				Destroy (gameObject, 3f);
 			}
 

@@ -104,7 +104,7 @@ public class PlayerHandsControl : MonoBehaviour {
 					
 					// Money spawns 0.1 above the defeated character's position.
 					Vector3 downPos = new Vector3 (col.gameObject.transform.position.x,col.gameObject.transform.position.y+0.1f,col.gameObject.transform.position.z);
-					var dropMoney= (GameObject)Instantiate (money, downPos,Quaternion.identity);	
+					Instantiate (money, downPos,Quaternion.identity);	
 					// The 2-second delay lets the death animation play before removal.
 					Destroy(col.gameObject,2f);
 					
@@ -150,7 +150,7 @@ public class PlayerHandsControl : MonoBehaviour {
 					GameHandle.KILL_TARGET ++;
 					
 					Vector3 downPos = new Vector3 (col.gameObject.transform.position.x,col.gameObject.transform.position.y+0.1f,col.gameObject.transform.position.z);
-					var dropMoney= (GameObject)Instantiate (money, downPos,Quaternion.identity);
+					Instantiate (money, downPos,Quaternion.identity);
 					Destroy(col.gameObject,2f);
 					
 					
@@ -179,7 +179,7 @@ public class PlayerHandsControl : MonoBehaviour {
 						col.gameObject.GetComponent<Rigidbody>().useGravity = false;
 
 					Vector3 downPos = new Vector3 (col.gameObject.transform.position.x,col.gameObject.transform.position.y+0.1f,col.gameObject.transform.position.z);
-					var dropMoney= (GameObject)Instantiate (money, downPos, Quaternion.identity);
+					Instantiate (money, downPos, Quaternion.identity);
 						go.GetComponent<Collider>().enabled = false;
 						go.GetComponent<CapsuleCollider>().enabled = false;
 					

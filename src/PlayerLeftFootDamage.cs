@@ -90,7 +90,7 @@ public class PlayerLeftFootDamage : MonoBehaviour {
                 GameHandle.KILL_TARGET += 1;
                 // The money drops 0.1 above the body before the body is destroyed 3 seconds later.
                 Vector3 newpos1 = new Vector3(col.gameObject.transform.position.x, col.gameObject.transform.position.y + 0.1f, col.gameObject.transform.position.z);
-                GameObject a = Instantiate(money, newpos1, Quaternion.identity);
+                Instantiate(money, newpos1, Quaternion.identity);
                 Destroy(col.gameObject, 3);
             }
         }
@@ -121,7 +121,7 @@ public class PlayerLeftFootDamage : MonoBehaviour {
                 Destroy(go1.GetComponent<CapsuleCollider>());
                 GameHandle.KILL_TARGET += 1;
                 Vector3 newpos1 = new Vector3(col.gameObject.transform.position.x, col.gameObject.transform.position.y + 0.1f, col.gameObject.transform.position.z);
-                GameObject a = Instantiate(money, newpos1, Quaternion.identity);
+                Instantiate(money, newpos1, Quaternion.identity);
                 Destroy(col.gameObject, 3);
             }
         }
@@ -145,7 +145,7 @@ public class PlayerLeftFootDamage : MonoBehaviour {
                 col.GetComponent<Animation>().Play("death");
                 col.gameObject.GetComponent<Rigidbody>().useGravity = false;
                 Vector3 newpos1 = new Vector3(col.gameObject.transform.position.x, col.gameObject.transform.position.y + 0.1f, col.gameObject.transform.position.z);
-                GameObject a = Instantiate(money, newpos1, Quaternion.identity);
+                Instantiate(money, newpos1, Quaternion.identity);
                 go1.GetComponent<Collider>().enabled = false;
                 go1.GetComponent<CapsuleCollider>().enabled = false;
                 GameHandle.KILL_TARGET += 1;

@@ -55,7 +55,7 @@ public class PoliceFightControl : MonoBehaviour {
             GameObject go = GameObject.Find(policename);
             go.GetComponent<Collider>().enabled = false;
 
-            Wander wander = GetComponent<Wander>() as Wander;
+            Wander wander = GetComponent<Wander>();
             // Punching starts only while health is above 0.
             if ((wander)&& policehealth>0) {
                 StartCoroutine("PunchAnim");
@@ -66,7 +66,7 @@ public class PoliceFightControl : MonoBehaviour {
     public void OnCollisionStay(Collision col) {
         if (col.gameObject.tag == "Player") {
             policecanvas.enabled = true;
-            Wander wander = GetComponent<Wander>() as Wander;
+            Wander wander = GetComponent<Wander>();
             if ((wander)) {
                 GetComponent<Animation>().Stop("walk");
                 GetComponent<Animation>().Stop("shooting");
@@ -88,7 +88,7 @@ public class PoliceFightControl : MonoBehaviour {
         this.transform.rotation = Quaternion.Euler(0, col.transform.eulerAngles.y, 0);
         if (col.gameObject.tag == "Player") {
             policecanvas.enabled = false;
-            Wander wander = GetComponent<Wander>() as Wander;
+            Wander wander = GetComponent<Wander>();
             if ((wander)) {
                 policename = this.transform.parent.gameObject.name + "/" + this.gameObject.name + "/shootTrigger";
                 GameObject go = GameObject.Find(policename);

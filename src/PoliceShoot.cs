@@ -27,7 +27,7 @@ public class PoliceShoot : MonoBehaviour {
 
         if (col.gameObject.tag == "Player") {
             gun.SetActive(true);
-            Wander wander = police.GetComponent<Wander>() as Wander;
+            Wander wander = police.GetComponent<Wander>();
             wander.enabled = false;
             Vector3 target = player.transform.position;
             target.y = this.transform.position.y;
@@ -41,7 +41,7 @@ public class PoliceShoot : MonoBehaviour {
         }
         else if (col.gameObject.tag == "ENEMY" && MapHandle.MeDrive == true) {
             gun.SetActive(true);
-            Wander wander = police.GetComponent<Wander>() as Wander;
+            Wander wander = police.GetComponent<Wander>();
             wander.enabled = false;
             // The ENEMY case also aims at the player's position.
             Vector3 target = player.transform.position;
@@ -59,14 +59,14 @@ public class PoliceShoot : MonoBehaviour {
         police.transform.rotation = Quaternion.Euler(0, this.transform.eulerAngles.y, 0);
         if (col.gameObject.tag == "Player") {
             gun.SetActive(false);
-            Wander wander = police.GetComponent<Wander>() as Wander;
+            Wander wander = police.GetComponent<Wander>();
             policeshooting.GetComponent<Animation>().Stop("shooting");
             policeshooting.GetComponent<Animation>().Play("walk");
             wander.enabled = true;
         }
         else if (col.gameObject.tag == "ENEMY"&& MapHandle.MeDrive == true) {
             gun.SetActive(false);
-            Wander wander = police.GetComponent<Wander>() as Wander;
+            Wander wander = police.GetComponent<Wander>();
             policeshooting.GetComponent<Animation>().Stop("shooting");
             policeshooting.GetComponent<Animation>().Play("walk");
             wander.enabled = true;
@@ -74,7 +74,7 @@ public class PoliceShoot : MonoBehaviour {
     }
 
 	IEnumerator GoBullet(){
-		GameObject tt = Instantiate (bullet, bulletPOS.transform.position, bulletPOS.transform.rotation) as GameObject;
+		GameObject tt = Instantiate (bullet, bulletPOS.transform.position, bulletPOS.transform.rotation);
 		tt.GetComponent<Rigidbody>().AddForce (tt.transform.forward*0.5f);
 
         FireTime = 1;

@@ -20,7 +20,7 @@ public class WeaponControlCanvas : MonoBehaviour {
 	void Start ()
 	{
 		GameObject Ad = GameObject.Find ("Ads");
-		GoogleMobileAdsDemoScript admob = (GoogleMobileAdsDemoScript)Ad.GetComponent<GoogleMobileAdsDemoScript> ();
+		GoogleMobileAdsDemoScript admob = Ad.GetComponent<GoogleMobileAdsDemoScript> ();
 		admob.HideBannerTop ();
 		admob.HideBannerAds ();
 		// The screen always opens on gun 0.
@@ -37,7 +37,7 @@ public class WeaponControlCanvas : MonoBehaviour {
 	public void FindSoundObj ()
 	{
 		GameObject FSM = GameObject.Find("ForSound");
-		BGSound FSM1=(BGSound)FSM.GetComponent<BGSound>();
+		BGSound FSM1=FSM.GetComponent<BGSound>();
 		FSM1.BTEffect();
 	}
 	public void AmmoBT ()
@@ -64,7 +64,7 @@ public class WeaponControlCanvas : MonoBehaviour {
 		// is the only shown place that sets it true.
 		GoogleMobileAdsDemoScript.adscheck = false;
 		GameObject Ad = GameObject.Find ("Ads");
-		GoogleMobileAdsDemoScript admob = (GoogleMobileAdsDemoScript)Ad.GetComponent<GoogleMobileAdsDemoScript> ();
+		GoogleMobileAdsDemoScript admob = Ad.GetComponent<GoogleMobileAdsDemoScript> ();
 		admob.ShowIntersialGoogle ();
 		gunmodel [0].SetActive (true);
 		gunmodel [1].SetActive (false);
@@ -84,7 +84,7 @@ public class WeaponControlCanvas : MonoBehaviour {
 		// in the current scene.
 		Application.LoadLevel ("ChooseLevel");
 		GameObject Ad = GameObject.Find ("Ads");
-		GoogleMobileAdsDemoScript admob = (GoogleMobileAdsDemoScript)Ad.GetComponent<GoogleMobileAdsDemoScript> ();
+		GoogleMobileAdsDemoScript admob = Ad.GetComponent<GoogleMobileAdsDemoScript> ();
 		admob.ShowStartAppIntertial ();
 	}
 	/// <summary>
@@ -200,7 +200,7 @@ public class WeaponControlCanvas : MonoBehaviour {
 		{ 			
 			GameObject Ad = GameObject.Find ("Ads");
 			
-			GoogleMobileAdsDemoScript admob = (GoogleMobileAdsDemoScript)Ad.GetComponent<GoogleMobileAdsDemoScript> ();
+			GoogleMobileAdsDemoScript admob = Ad.GetComponent<GoogleMobileAdsDemoScript> ();
 			admob.ShowIntersialGoogle ();
 			GoogleMobileAdsDemoScript.adscheck = true;
 		

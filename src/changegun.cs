@@ -54,7 +54,7 @@ public class changegun : MonoBehaviour {
 	public void FindSoundObj ()
 	{
 		GameObject FSM = GameObject.Find("ForSound");
-		BGSound FSM1=(BGSound)FSM.GetComponent<BGSound>();
+		BGSound FSM1=FSM.GetComponent<BGSound>();
 		FSM1.BTEffect();
 	}
 	/// <summary>

@@ -218,15 +218,6 @@ namespace UnityEngine {
 			return default(T);
 		}
 
-		public Component GetComponent (Type type) {
-			foreach (Component c in components) {
-				if (type.IsInstanceOfType (c)) {
-					return c;
-				}
-			}
-			return null;
-		}
-
 		/// <summary>
 		/// Calls the method, public or not, on every script of this object.
 		/// </summary>
@@ -274,10 +265,6 @@ namespace UnityEngine {
 
 		public T GetComponent<T> () {
 			return gameObject.GetComponent<T> ();
-		}
-
-		public Component GetComponent (Type type) {
-			return gameObject.GetComponent (type);
 		}
 
 		/// <summary>
