@@ -13,8 +13,6 @@ public class AmbulanceCar : MonoBehaviour {
 	private float topSpeed=10;
 	private float decellarationSpeed=20;
 	public float speed;
-	private float currentSpeed1;
-	private float currentSpeed;
 	
 	
 	/// <summary>
@@ -43,22 +41,13 @@ public class AmbulanceCar : MonoBehaviour {
 	public bool IsBreak;
 	public bool AheadPlayer;
 	
-	float fp;
-	float lp;
 	public float UserSteer;
-	private float DragDistanse;
 	
 	/// <summary>
 	/// Seconds between stuck checks in AccidentCheck.
 	/// </summary>
 	private float ResetTime=10;
-	private float speed1=30;
-	private float speed2=25;
 	
-	private Rect myRect;
-	private Rect myRect1;
-	private Event e;
-	private Event e1;
 	
 	
 	// Use this for initialization

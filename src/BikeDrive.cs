@@ -13,11 +13,8 @@ public class BikeDrive : MonoBehaviour {
 	private float topSpeed=15;
 	private float decellarationSpeed=60;
 	public float speed;
-	private float currentSpeed1;
-	private float currentSpeed;
 	
 	
-	private float maxsteer=50;
 	public Vector3 centerofMass1;
 	public Rigidbody MyCarRB;
 	

@@ -11,13 +11,9 @@ public class Bus : MonoBehaviour {
  float topSpeed = 10.0f;
  float decellarationSpeed = 20.0f;
  float maxsteer = 50.0f;
- float currentSpeed1;
- float currentSpeed;
  public int GearMode = 1;
  Vector3 MyLastPosition;
  private float ResetTime = 10.0f;
- float speed1 = 30.0f;
- float speed2 = 25.0f;
  public Vector3 centerofMass1;
  public Rigidbody MyCarRB;
  public WheelCollider FrontLeftWheel;
@@ -33,9 +29,6 @@ public class Bus : MonoBehaviour {
  public bool IsBreak;
  public bool AheadPlayer;
  public float UserSteer;
- float fp, lp, DragDistanse;
- Rect myRect, myRect1;
- Event e, e1;
  bool CarInAir;
  void Start () {
   MyCarRB.centerOfMass = centerofMass1;

@@ -17,8 +17,6 @@ public class CarYellow : MonoBehaviour
     float decellarationSpeed = 20.0f;
     float maxsteer = 50.0f;
     public int GearMode = 1;
-    float currentSpeed1;
-    float currentSpeed;
     public Vector3 centerofMass1;
     public Rigidbody MyCarRB;
     public WheelCollider FrontLeftWheel;
@@ -34,9 +32,6 @@ public class CarYellow : MonoBehaviour
     public bool IsBreak;
     public bool AheadPlayer;
     public float UserSteer;
-    float fp, lp, DragDistanse;
-    Vector3 pos;
-    Vector3 Centerpos1;
     Vector3 MyLastPosition;
     private float ResetTime = 10.0f;
     bool CarInAir;

@@ -7,12 +7,10 @@ public class FireTruck : MonoBehaviour
 {//FIRE TRUCK MAIN CODE
 
     public float speed;//JEEP SPEED
-	float currentSpeed1;
 	private float topSpeed = 10.0f;
 	private float decellarationSpeed=20.0f;
 	private float maxTroque=15f;
 	private float maxsteer = 50.0f;
-	float currentSpeed;
 	public Vector3 centerofMass1;
 	public Rigidbody MyCarRB;
 	public WheelCollider FrontLeftWheel;
@@ -31,9 +29,6 @@ public class FireTruck : MonoBehaviour
 	public bool IsBreak;
 	public bool AheadPlayer;
 	public float UserSteer;
-	float fp;
-	float lp;
-	float DragDistanse;
     public Transform player; // PLAYER REFERENS.(UNITY INSPECTOR)
     private bool CarInAir;
     private Vector3 MyLastPosition;

@@ -13,7 +13,6 @@ public class Helicopter : MonoBehaviour {
 	private Transform PLAYER;
     public static int check = 0;
     private bool IsFlyObj;//Fly on Predefine Path
-    private bool IsFlyPlayer;//Follow Player
     private bool IsFire;//FIRE TO PLAYER IF NEAR
 
 	void Start () 

@@ -10,16 +10,12 @@ public class Hero : MonoBehaviour {
 	private Rect myRect1,myRect;
 	private float speed=30.0f;
 	private float speed1=25.0f;
-	private Event e,e1;
 	private bool RunMe,IsReverse,IsHero=true;
 
 	private float RunSpeed = 1.0F;
 	private bool animcheck;
 	private bool animcheck1=true;
 	#region Accelrometer Control Without Steer Wheel
-	private float fp; //first finger touch
-	private float lp; //last position of finger
-	private float DragDistanse; // it is a drag distance
 	private bool LeftTurn,RightTurn;//bool varaiable for check left and right
 	#endregion
 	
@@ -82,8 +78,6 @@ public class Hero : MonoBehaviour {
 						/*******Controll For PC Test*********/
 						//finger touch capture
 								
-								 e=Event.current;
-								 e1=Event.current;
 								// Touches inside these screen areas belong to the on-screen
 								// controls and do not rotate the view. Screens at least 720 high
 								// get larger areas: 200x200 bottom right and 500x500 bottom left.
@@ -102,8 +96,8 @@ public class Hero : MonoBehaviour {
 								{
 									if (Input.GetTouch(0).phase == TouchPhase.Moved) 
 									{
-										// Event.current is null outside OnGUI, so the touch's own position is taken, turned
-										// to GUI space (y down) in which the areas are given.
+										// The touch's own position, turned to GUI space (y down) in which the areas are
+										// given.
 										Vector2 touchPos=new Vector2(Input.GetTouch(0).position.x,Screen.height-Input.GetTouch(0).position.y);
 										if(!myRect.Contains(touchPos) && !myRect1.Contains(touchPos)) // it is for joystick area
 									{

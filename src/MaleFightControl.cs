@@ -11,7 +11,6 @@ public class MaleFightControl : MonoBehaviour {
 	public Scrollbar maleHealthBar;
 	public Canvas maleHealthcanvas;
 	string male;
-	string MyName;
 	public GameObject money;
 	public bool IsFight=true;
 	bool CarInAir;

@@ -11,14 +11,9 @@ public class PlayerHandsControl : MonoBehaviour {
 	string policename;
 	string zombie;
 	string malecanvas;
-	string pizzacanvas;
 	string girlcanvas;
 	string zombiecanvas;
 	public GameObject money;
-	GameObject tempgirl;
-	GameObject tempmale;
-	GameObject temppizza;
-	GameObject tempZombie;
 
 
 	/// <summary>
@@ -61,7 +56,6 @@ public class PlayerHandsControl : MonoBehaviour {
 
 	public void OnTriggerEnter(Collider col) {
 		if(col.gameObject.tag == "male") {
-			tempmale=col.gameObject;
 			// Lookups assume each character is a direct child of its named root and has a unique
 			// name, because Find returns the first match.
 			MyName = "MaleCharacter/" + col.gameObject.name;
@@ -114,7 +108,6 @@ public class PlayerHandsControl : MonoBehaviour {
 		
 		   	}
 		else if(col.gameObject.tag == "girl") {
-			tempgirl=col.gameObject;
 			girlname = "GirlCharacter/" + col.gameObject.name;
 			GameObject girl = GameObject.Find (girlname);
 			GirlFightControl girlhealth = girl.GetComponent<GirlFightControl>();
@@ -195,7 +188,6 @@ public class PlayerHandsControl : MonoBehaviour {
 		   	}
 
 		else if(col.gameObject.tag == "zombie") {
-			tempZombie=col.gameObject;
 			zombie = "ZombieCharacter/" + col.gameObject.name;
 			GameObject go = GameObject.Find (zombie);
 			ZombieFightControl zombiehealth = go.GetComponent<ZombieFightControl>();

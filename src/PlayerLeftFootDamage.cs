@@ -19,10 +19,6 @@ public class PlayerLeftFootDamage : MonoBehaviour {
     private string girlcanvas;
     private string zombiecanvas;
     public GameObject money;
-    private GameObject tempgirl;
-    private GameObject tempmale;
-    private GameObject temppizza;
-    private GameObject tempZombie;
 
     // Use this for initialization
     void Start () {
@@ -53,7 +49,6 @@ public class PlayerLeftFootDamage : MonoBehaviour {
     public void OnTriggerEnter(Collider col) {
 
         if (col.gameObject.tag == "male") {
-            tempmale = col.gameObject;
             MyName = "MaleCharacter" + "/" + col.gameObject.name;
             GameObject go1 = GameObject.Find(MyName);
             MaleFightControl mc1 = go1.GetComponent<MaleFightControl>();
@@ -95,7 +90,6 @@ public class PlayerLeftFootDamage : MonoBehaviour {
             }
         }
         else if (col.gameObject.tag == "girl") {
-            tempgirl = col.gameObject;
             girlname = "GirlCharacter" + "/" + col.gameObject.name;
             GameObject go1 = GameObject.Find(girlname);
             GirlFightControl gf = go1.GetComponent<GirlFightControl>();
@@ -156,7 +150,6 @@ public class PlayerLeftFootDamage : MonoBehaviour {
         }
         else if (col.gameObject.tag == "zombie") {
             // Zombies play no hit animation or sound here, and drop no money.
-            tempZombie = col.gameObject;
             zombie = "ZombieCharacter" + "/" + col.gameObject.name;
             GameObject go1 = GameObject.Find(zombie);
             ZombieFightControl pc1 = go1.GetComponent<ZombieFightControl>();

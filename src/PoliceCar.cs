@@ -11,9 +11,7 @@ public class PoliceCar : MonoBehaviour
 {
 public float speed ;
 
-private float currentSpeed1;
 
-private float currentSpeed;
 
 public Vector3 centerofMass1;
 
@@ -57,12 +55,9 @@ private float maxsteer = 50f; // Maximum car steer
 
 public int GearMode=1;
 
-private float fp;
 
 
-private float lp;
 
-private float DragDistanse;
 
 private Vector3 MyLastPosition;
 

@@ -12,9 +12,7 @@ public class SpotBike : MonoBehaviour {
 	
 	public float speed ;
 
-	private float currentSpeed1;
 
-	private float currentSpeed;
 
 	public Vector3 centerofMass1;
 
@@ -44,7 +42,6 @@ public class SpotBike : MonoBehaviour {
 
 	public float UserSteer ;
 
-	private float maxsteer = 50f; // Maximum car steer
 	
 	private Vector3 MyOldPos;
 

@@ -13,9 +13,7 @@ public class TankDrive : MonoBehaviour
 	
 	public float speed ;
 	
-	private float currentSpeed1;
 	
-	private float currentSpeed;
 	
 	public Vector3 centerofMass1;
 	
@@ -47,7 +45,6 @@ public class TankDrive : MonoBehaviour
 	
 	
 	
-	private float maxsteer = 50f; // Maximum car steer
 	
 
 	

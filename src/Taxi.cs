@@ -3,12 +3,10 @@ using System.Collections.Generic;
 using System.Collections;
 public class Taxi : MonoBehaviour {
 	public float speed;//JEEP SPEED
-	float currentSpeed1;
 	private float topSpeed = 10.0f;
     private float decellarationSpeed = 20.0f;
 	private float maxTroque = 15f;
     private float maxsteer = 50.0f;
-	float currentSpeed;
 	public Vector3 centerofMass1;
 	public Rigidbody MyCarRB;
 	public WheelCollider FrontLeftWheel;
@@ -24,9 +22,6 @@ public class Taxi : MonoBehaviour {
 	public bool IsBreak;
 	public bool AheadPlayer;
 	public float UserSteer;
-	float fp;
-	float lp;
-	float DragDistanse;
     private Vector3 MyLastPosition;
     public int GearMode = 1;
     private float ResetTime = 10.0f;

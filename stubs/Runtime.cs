@@ -74,14 +74,6 @@ namespace UnityEngine {
 		}
 	}
 
-	/// <summary>
-	/// As in the engine, current is the event that OnGUI is handling, and null outside OnGUI: no
-	/// script here has one.
-	/// </summary>
-	public class Event {
-		public static Event current;
-	}
-
 	public static class Screen {
 		public static int width = 1280;
 		public static int height = 720;
