@@ -20,9 +20,9 @@ public class CamHandle : MonoBehaviour {
 	}
 
 	public void ChangeCar () {
-		int vehicle = PlayerPrefs.GetInt ("VICECITY_ChoosedVehicle");
-		if (vehicle >= 0 && vehicle < targets.Length) {
-			target = GameObject.Find (targets [vehicle]);
+		int chosenVehicle = PlayerPrefs.GetInt ("VICECITY_ChoosedVehicle");
+		if (chosenVehicle >= 0 && chosenVehicle < targets.Length) {
+			target = GameObject.Find (targets [chosenVehicle]);
 		}
 	}
 }

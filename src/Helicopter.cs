@@ -79,52 +79,52 @@ public class Helicopter : MonoBehaviour {
 	{//Set Speed according to player
 		// Vehicle index 0 to 11 picks a root object by absolute path; any other value keeps the
 		// previous PLAYER.
-		int GetPlayer = PlayerPrefs.GetInt ("VICECITY_ChoosedVehicle");
-		if(GetPlayer==0)
+		int chosenVehicle = PlayerPrefs.GetInt ("VICECITY_ChoosedVehicle");
+		if(chosenVehicle==0)
 		{
 			PLAYER=transform.Find("/MainPlayer").transform;
 		}
-		else if(GetPlayer==1)
+		else if(chosenVehicle==1)
 		{
 			PLAYER=transform.Find("/FIRE_TRUCK_1").transform;
 		}
-		else if(GetPlayer==2)
+		else if(chosenVehicle==2)
 		{
 			PLAYER=transform.Find("/Car_Yellow_1").transform;
 		}
-		else if(GetPlayer==3)
+		else if(chosenVehicle==3)
 		{
 			PLAYER=transform.Find("/AMBULANCE_1").transform;
 		}
-		else if(GetPlayer==4)
+		else if(chosenVehicle==4)
 		{
 			PLAYER=transform.Find("/POLICE_CAR_1").transform;
 		}
-		else if(GetPlayer==5)
+		else if(chosenVehicle==5)
 		{
 			PLAYER=transform.Find("/Taxi_1").transform;
 		}
-		else if(GetPlayer==6)
+		else if(chosenVehicle==6)
 		{
 			PLAYER=transform.Find("/Car_Blue_1").transform;
 		}
-		else if(GetPlayer==7)
+		else if(chosenVehicle==7)
 		{
 			PLAYER=transform.Find("/Car_Green_1").transform;
 		}
-		else if(GetPlayer==8)
+		else if(chosenVehicle==8)
 		{
 			PLAYER=transform.Find("/SchoolBus_1").transform;
 		}
-		else if(GetPlayer==9)
+		else if(chosenVehicle==9)
 		{
 			PLAYER=transform.Find("/Tank").transform;
 		}
-		else if(GetPlayer==10)
+		else if(chosenVehicle==10)
 		{
 			PLAYER=transform.Find("/Bike").transform;
 		}
-		else if(GetPlayer==11)
+		else if(chosenVehicle==11)
 		{
 			PLAYER=transform.Find("/Spot_Bike_1").transform;
 		}

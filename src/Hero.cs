@@ -7,14 +7,14 @@ using System.Linq;
 public class Hero : MonoBehaviour {
 	public RawImage BT_Car_Drive,BT_Hero_Run,BT_Car_Break,accelrate,SteerWheel,jump,down,kick,punch,fireBT,leftBT,RightBT;
 	public GameObject Joystick,BikeHero,changeGun,SpotBikehero;
-	private Rect myRect1,myRect;
-	private float speed=30.0f;
-	private float speed1=25.0f;
+	private Rect leftControlsArea,rightControlsArea;
+	private float yawSpeed=30.0f;
+	private float pitchSpeed=25.0f;
 	private bool RunMe,IsReverse,IsHero=true;
 
 	private float RunSpeed = 1.0F;
-	private bool animcheck;
-	private bool animcheck1=true;
+	private bool turnForwardPending;
+	private bool turnBackPending=true;
 	#region Accelrometer Control Without Steer Wheel
 	private bool LeftTurn,RightTurn;//bool varaiable for check left and right
 	#endregion
@@ -83,13 +83,13 @@ public class Hero : MonoBehaviour {
 								// get larger areas: 200x200 bottom right and 500x500 bottom left.
 								if(Screen.height>=720)
 								{
-								 myRect=new Rect(Screen.width-200,Screen.height-200,200,200);
-								 myRect1=new Rect(0.0f,Screen.height-500,500,500);
+								 rightControlsArea=new Rect(Screen.width-200,Screen.height-200,200,200);
+								 leftControlsArea=new Rect(0.0f,Screen.height-500,500,500);
 								}
 								else
 								{
-									myRect1=new Rect(0.0f,Screen.height-250,300,250);
-								 myRect=new Rect(Screen.width-142,0.0f+Screen.height-136,142,136);
+									leftControlsArea=new Rect(0.0f,Screen.height-250,300,250);
+								 rightControlsArea=new Rect(Screen.width-142,0.0f+Screen.height-136,142,136);
 								}
 								
 								if(Input.touchCount > 0  ) // first finger touch
@@ -99,7 +99,7 @@ public class Hero : MonoBehaviour {
 										// The touch's own position, turned to GUI space (y down) in which the areas are
 										// given.
 										Vector2 touchPos=new Vector2(Input.GetTouch(0).position.x,Screen.height-Input.GetTouch(0).position.y);
-										if(!myRect.Contains(touchPos) && !myRect1.Contains(touchPos)) // it is for joystick area
+										if(!rightControlsArea.Contains(touchPos) && !leftControlsArea.Contains(touchPos)) // it is for joystick area
 									{
 									Vector2 delta = Input.GetTouch (0).deltaPosition;
 									
@@ -109,7 +109,7 @@ public class Hero : MonoBehaviour {
 									delta.y=delta.y*Time.deltaTime;
 									delta.x=delta.x*Time.deltaTime;
 									// Dragging up gives a negative pitch, so the view tilts up.
-									transform.Rotate(-(delta.y)*speed1,delta.x*speed,0.0f);
+									transform.Rotate(-(delta.y)*pitchSpeed,delta.x*yawSpeed,0.0f);
 									}
 									
 									
@@ -130,7 +130,7 @@ public class Hero : MonoBehaviour {
 									
 									delta.y=delta.y*Time.deltaTime;
 									delta.x=delta.x*Time.deltaTime;
-									transform.Rotate(-(delta.y)*speed1,delta.x*speed,0.0f);
+									transform.Rotate(-(delta.y)*pitchSpeed,delta.x*yawSpeed,0.0f);
 									
 									
 								}
@@ -283,8 +283,8 @@ public class Hero : MonoBehaviour {
 		BT_Car_Drive.enabled=false;
 		// Leaving the trigger resets the in-reach value to the vehicle being driven (0 when on
 		// foot). That stops a later CarTakeClick from picking the vehicle just walked away from.
-		int ChoosedVehicleName=PlayerPrefs.GetInt("VICECITY_ChoosedVehicle");
-		PlayerPrefs.SetInt("VICECITY_CurentVehicle", ChoosedVehicleName);
+		int chosenVehicle=PlayerPrefs.GetInt("VICECITY_ChoosedVehicle");
+		PlayerPrefs.SetInt("VICECITY_CurentVehicle", chosenVehicle);
 	}
 	
 
@@ -294,12 +294,12 @@ public class Hero : MonoBehaviour {
 	/// </summary>
 	public void RunClickDown()
 	{
-		int ChoosedVehicleName=PlayerPrefs.GetInt("VICECITY_ChoosedVehicle");
-		if(ChoosedVehicleName==0)
+		int chosenVehicle=PlayerPrefs.GetInt("VICECITY_ChoosedVehicle");
+		if(chosenVehicle==0)
 		{
 			RunMe=true;
 		}
-		else if(ChoosedVehicleName==1)
+		else if(chosenVehicle==1)
 		{
 		 		 
 			GameObject g=GameObject.Find("FIRE_TRUCK_1");
@@ -310,7 +310,7 @@ public class Hero : MonoBehaviour {
 			BGSound BG = GS.GetComponent<BGSound>();
 			BG.TruckEnginePlay();
 		}
-		else if(ChoosedVehicleName==2)
+		else if(chosenVehicle==2)
 		{
 			GameObject g=GameObject.Find("Car_Yellow_1");
 			CarYellow f=g.GetComponent<CarYellow>();
@@ -330,7 +330,7 @@ public class Hero : MonoBehaviour {
 			BGSound BG = GS.GetComponent<BGSound>();
 			BG.CarEnginePlay();
 		}
-		else if(ChoosedVehicleName==3)
+		else if(chosenVehicle==3)
 		{
 			GameObject g=GameObject.Find("AMBULANCE_1");
 			AmbulanceCar f=g.GetComponent<AmbulanceCar>();
@@ -348,7 +348,7 @@ public class Hero : MonoBehaviour {
 			BGSound BG = GS.GetComponent<BGSound>();
 			BG.TruckEnginePlay();
 		}
-		else if(ChoosedVehicleName==4)
+		else if(chosenVehicle==4)
 		{
 			GameObject g=GameObject.Find("POLICE_CAR_1");
 			PoliceCar f=g.GetComponent<PoliceCar>();
@@ -367,7 +367,7 @@ public class Hero : MonoBehaviour {
 			BG.CarEnginePlay();
 		}
 		
-		else if(ChoosedVehicleName==5)
+		else if(chosenVehicle==5)
 		{
 			GameObject g=GameObject.Find("Taxi_1");
 			Taxi f=g.GetComponent<Taxi>();
@@ -385,7 +385,7 @@ public class Hero : MonoBehaviour {
 			BGSound BG = GS.GetComponent<BGSound>();
 			BG.CarEnginePlay();
 		}
-		else if(ChoosedVehicleName==6)
+		else if(chosenVehicle==6)
 		{
 			GameObject g=GameObject.Find("Car_Blue_1");
 			CarBlue f=g.GetComponent<CarBlue>();
@@ -403,7 +403,7 @@ public class Hero : MonoBehaviour {
 			BGSound BG = GS.GetComponent<BGSound>();
 			BG.CarEnginePlay();
 		}
-		else if(ChoosedVehicleName==7)
+		else if(chosenVehicle==7)
 		{
 			GameObject g=GameObject.Find("Car_Green_1");
 			CarGreen f=g.GetComponent<CarGreen>();
@@ -421,7 +421,7 @@ public class Hero : MonoBehaviour {
 			BGSound BG = GS.GetComponent<BGSound>();
 			BG.CarEnginePlay();
 		}
-		else if(ChoosedVehicleName==8)
+		else if(chosenVehicle==8)
 		{
 			GameObject g=GameObject.Find("SchoolBus_1");
 			Bus f=g.GetComponent<Bus>();
@@ -442,7 +442,7 @@ public class Hero : MonoBehaviour {
 		}
 		
 		
-		else if(ChoosedVehicleName==9)
+		else if(chosenVehicle==9)
 		{
 			GameObject g=GameObject.Find("Tank");
 			TankDrive f=g.GetComponent<TankDrive>();
@@ -453,7 +453,7 @@ public class Hero : MonoBehaviour {
 			BGSound BG = GS.GetComponent<BGSound>();
 			BG.TruckEnginePlay();
 		}
-		else if(ChoosedVehicleName==10)
+		else if(chosenVehicle==10)
 		{
 			GameObject g=GameObject.Find("Bike");
 			BikeDrive f=g.GetComponent<BikeDrive>();
@@ -463,21 +463,21 @@ public class Hero : MonoBehaviour {
 			BGSound BG = GS.GetComponent<BGSound>();
 			BG.BikeEnginePlay();
 		}
-		else if(ChoosedVehicleName==11)
+		else if(chosenVehicle==11)
 		{
 			GameObject g=GameObject.Find("Spot_Bike_1");
 			SpotBike f=g.GetComponent<SpotBike>();
 			f.IsAccelator = true;
 			f.IsBreak = false;
-			// With animcheck and animcheck1 the spot bike's forward and back animations each play
-			// once per switch. The brake arms the forward animation and the accelerator arms the
-			// back one.
-			if(animcheck)
+			// With turnForwardPending and turnBackPending the spot bike's forward and back
+			// animations each play once per switch. The brake arms the forward animation and the
+			// accelerator arms the back one.
+			if(turnForwardPending)
 			{
 			g.GetComponent<Animation>().CrossFade("TurnForward");
-				animcheck=false;
+				turnForwardPending=false;
 			}
-			animcheck1=true;
+			turnBackPending=true;
 			GameObject GS = GameObject.Find("ForSound");
 			BGSound BG = GS.GetComponent<BGSound>();
 			BG.CarEnginePlay();
@@ -490,61 +490,61 @@ public class Hero : MonoBehaviour {
 	/// </summary>
 	public void RunClickUp()
 	{
-		int ChoosedVehicleName=PlayerPrefs.GetInt("VICECITY_ChoosedVehicle");
-		if(ChoosedVehicleName==0)
+		int chosenVehicle=PlayerPrefs.GetInt("VICECITY_ChoosedVehicle");
+		if(chosenVehicle==0)
 		{
 			RunMe=false;
 		}
-		else if(ChoosedVehicleName==1)
+		else if(chosenVehicle==1)
 		{
 			GameObject g=GameObject.Find("FIRE_TRUCK_1");
 			FireTruck f=g.GetComponent<FireTruck>();
 			f.IsAccelator=false;
 			
 		}
-		else if(ChoosedVehicleName==2)
+		else if(chosenVehicle==2)
 		{
 			GameObject g=GameObject.Find("Car_Yellow_1");
 			CarYellow f=g.GetComponent<CarYellow>();
 			f.IsAccelator=false;
 			
 		}
-		else if(ChoosedVehicleName==3)
+		else if(chosenVehicle==3)
 		{
 			GameObject g=GameObject.Find("AMBULANCE_1");
 			AmbulanceCar f=g.GetComponent<AmbulanceCar>();
 			f.IsAccelator=false;
 			
 		}
-		else if(ChoosedVehicleName==4)
+		else if(chosenVehicle==4)
 		{
 			GameObject g=GameObject.Find("POLICE_CAR_1");
 			PoliceCar f=g.GetComponent<PoliceCar>();
 			f.IsAccelator=false;
 			
 		}
-		else if(ChoosedVehicleName==5)
+		else if(chosenVehicle==5)
 		{
 			GameObject g=GameObject.Find("Taxi_1");
 			Taxi f=g.GetComponent<Taxi>();
 			f.IsAccelator=false;
 			
 		}
-		else if(ChoosedVehicleName==6)
+		else if(chosenVehicle==6)
 		{
 			GameObject g=GameObject.Find("Car_Blue_1");
 			CarBlue f=g.GetComponent<CarBlue>();
 			f.IsAccelator=false;
 			
 		}
-		else if(ChoosedVehicleName==7)
+		else if(chosenVehicle==7)
 		{
 			GameObject g=GameObject.Find("Car_Green_1");
 			CarGreen f=g.GetComponent<CarGreen>();
 			f.IsAccelator=false;
 			
 		}
-		else if(ChoosedVehicleName==8)
+		else if(chosenVehicle==8)
 		{
 			GameObject g=GameObject.Find("SchoolBus_1");
 			Bus f=g.GetComponent<Bus>();
@@ -552,20 +552,20 @@ public class Hero : MonoBehaviour {
 			
 		}
 		
-		else if(ChoosedVehicleName==9)
+		else if(chosenVehicle==9)
 		{
 			GameObject g=GameObject.Find("Tank");
 			TankDrive f=g.GetComponent<TankDrive>();
 			f.IsAccelator = false;
 		}
-		else if(ChoosedVehicleName==10)
+		else if(chosenVehicle==10)
 		{
 			GameObject g=GameObject.Find("Bike");
 			BikeDrive f=g.GetComponent<BikeDrive>();
 			f.IsAccelator = false;
 			
 		}
-		else if(ChoosedVehicleName==11)
+		else if(chosenVehicle==11)
 		{
 			GameObject g=GameObject.Find("Spot_Bike_1");
 			SpotBike f=g.GetComponent<SpotBike>();
@@ -602,10 +602,10 @@ public class Hero : MonoBehaviour {
 	/// </summary>
 	public void CarTakeClick()
 	{
-		int CurentVehicleName=PlayerPrefs.GetInt("VICECITY_CurentVehicle");
+		int vehicleInReach=PlayerPrefs.GetInt("VICECITY_CurentVehicle");
 	// Committing to the vehicle in reach comes first, because the branch below reads this key back
 	// to decide which vehicle to configure.
-	PlayerPrefs.SetInt("VICECITY_ChoosedVehicle", CurentVehicleName);
+	PlayerPrefs.SetInt("VICECITY_ChoosedVehicle", vehicleInReach);
 		GameObject g=GameObject.Find("Main Camera");
 		CamHandle C=g.GetComponent<CamHandle>();
 		C.ChangeCar();
@@ -637,8 +637,8 @@ public class Hero : MonoBehaviour {
 				
 	// Meaning of this key: 0 means on foot, 1 to 11 follow the vehicle numbers set in
 	// OnTriggerEnter.
-	int ChoosedVehicleName=PlayerPrefs.GetInt("VICECITY_ChoosedVehicle");
-		if(ChoosedVehicleName==1) // Fire Truck
+	int chosenVehicle=PlayerPrefs.GetInt("VICECITY_ChoosedVehicle");
+		if(chosenVehicle==1) // Fire Truck
 		{
 			GameObject g0=GameObject.Find("FIRE_TRUCK_1");
 			FireTruck f1=g0.GetComponent<FireTruck>();
@@ -649,7 +649,7 @@ public class Hero : MonoBehaviour {
 			g0.GetComponent<Rigidbody>().mass=35000;//35 Ton
 			
 		}
-		else if(ChoosedVehicleName==2) // Car Yellow
+		else if(chosenVehicle==2) // Car Yellow
 		{
 			
 			GameObject g2=GameObject.Find("Car_Yellow_1");
@@ -661,7 +661,7 @@ public class Hero : MonoBehaviour {
 			
 			
 		}
-		else if(ChoosedVehicleName==3) // Ambulance
+		else if(chosenVehicle==3) // Ambulance
 		{
 			
 			GameObject g3=GameObject.Find("AMBULANCE_1");
@@ -675,7 +675,7 @@ public class Hero : MonoBehaviour {
 			
 			
 		}
-		else if(ChoosedVehicleName==4) // Police Car
+		else if(chosenVehicle==4) // Police Car
 		{
 			
 			GameObject g4=GameObject.Find("POLICE_CAR_1");
@@ -688,7 +688,7 @@ public class Hero : MonoBehaviour {
 			
 			
 		}
-		else if(ChoosedVehicleName==5) //Taxi
+		else if(chosenVehicle==5) //Taxi
 		{
 			
 			GameObject g5=GameObject.Find("Taxi_1");
@@ -705,7 +705,7 @@ public class Hero : MonoBehaviour {
 			
 			
 		}
-		else if(ChoosedVehicleName==6) // Car Blue
+		else if(chosenVehicle==6) // Car Blue
 		{
 			
 			GameObject g6=GameObject.Find("Car_Blue_1");
@@ -718,7 +718,7 @@ public class Hero : MonoBehaviour {
 			
 			
 		}
-		else if(ChoosedVehicleName==7) // Car Green
+		else if(chosenVehicle==7) // Car Green
 		{
 			
 			GameObject g7=GameObject.Find("Car_Green_1");
@@ -732,7 +732,7 @@ public class Hero : MonoBehaviour {
 			
 			
 		}
-		else if(ChoosedVehicleName==8) // Bus
+		else if(chosenVehicle==8) // Bus
 		{
 			
 			GameObject g8=GameObject.Find("SchoolBus_1");
@@ -746,7 +746,7 @@ public class Hero : MonoBehaviour {
 			
 			
 		}
-		else if(ChoosedVehicleName==9) // Tank
+		else if(chosenVehicle==9) // Tank
 		{
 			
 			GameObject g9=GameObject.Find("Tank");
@@ -757,7 +757,7 @@ public class Hero : MonoBehaviour {
 				f9.IsDriveUser=true;
 			
 		}
-		else if(ChoosedVehicleName==10) // Bike
+		else if(chosenVehicle==10) // Bike
 		{
 			// The bikes show a rider model instead of hiding the player. The plain bike also swaps
 			// the steering wheel for left and right buttons.
@@ -772,7 +772,7 @@ public class Hero : MonoBehaviour {
 				f10.IsDriveUser=true;
 			
 		}
-		else if(ChoosedVehicleName==11) // Spot Bike
+		else if(chosenVehicle==11) // Spot Bike
 		{
 			BikeHero.SetActive(false);
 			SpotBikehero.SetActive(true);
@@ -790,7 +790,7 @@ public class Hero : MonoBehaviour {
 	/// </summary>
 	public void HeroTakeClick()
 	{
-		int ChoosedVehicleName=PlayerPrefs.GetInt("VICECITY_ChoosedVehicle");
+		int chosenVehicle=PlayerPrefs.GetInt("VICECITY_ChoosedVehicle");
 		Joystick.SetActive(true);
 		
 		SteerWheel.enabled=false;
@@ -808,7 +808,7 @@ public class Hero : MonoBehaviour {
 		changeGun.SetActive(true);
 		gameObject.SetActive(true);
 		
-		if(ChoosedVehicleName==1) // Fire Truck
+		if(chosenVehicle==1) // Fire Truck
 		{
 			BikeHero.SetActive(false);
 			SpotBikehero.SetActive(false);
@@ -829,7 +829,7 @@ public class Hero : MonoBehaviour {
 			MapHandle.MeDrive=false;
 			
 		}
-		else if(ChoosedVehicleName==2) // Car Yellow
+		else if(chosenVehicle==2) // Car Yellow
 		{
 			StartCoroutine(WaitForReset2());
 			GameObject g3=GameObject.Find("Car_Yellow_1");
@@ -845,7 +845,7 @@ public class Hero : MonoBehaviour {
 			MapHandle.MeDrive=false;
 			
 		}
-		else if(ChoosedVehicleName==3) // Ambulance
+		else if(chosenVehicle==3) // Ambulance
 		{
 			StartCoroutine(WaitForReset3());
 			GameObject g4=GameObject.Find("AMBULANCE_1");
@@ -860,7 +860,7 @@ public class Hero : MonoBehaviour {
 			
 			MapHandle.MeDrive=false;
 		}
-		else if(ChoosedVehicleName==4) // Police Car
+		else if(chosenVehicle==4) // Police Car
 		{
 			StartCoroutine(WaitForReset4());
 			GameObject g5=GameObject.Find("POLICE_CAR_1");
@@ -876,7 +876,7 @@ public class Hero : MonoBehaviour {
 			MapHandle.MeDrive=false;
 			
 		}
-		else if(ChoosedVehicleName==5) //Taxi
+		else if(chosenVehicle==5) //Taxi
 		{
 			StartCoroutine(WaitForReset5());
 			GameObject g6=GameObject.Find("Taxi_1");
@@ -891,7 +891,7 @@ public class Hero : MonoBehaviour {
 			
 			MapHandle.MeDrive=false;
 		}
-		else if(ChoosedVehicleName==6) // Car Blue
+		else if(chosenVehicle==6) // Car Blue
 		{
 			StartCoroutine(WaitForReset6());
 			GameObject g7=GameObject.Find("Car_Blue_1");
@@ -908,7 +908,7 @@ public class Hero : MonoBehaviour {
 			MapHandle.MeDrive=false;
 			
 		}
-		else if(ChoosedVehicleName==7) // Car Green
+		else if(chosenVehicle==7) // Car Green
 		{
 			StartCoroutine(WaitForReset7());
 			GameObject g8=GameObject.Find("Car_Green_1");
@@ -923,7 +923,7 @@ public class Hero : MonoBehaviour {
 			
 			MapHandle.MeDrive=false;
 		}
-		else if(ChoosedVehicleName==8) // Bus
+		else if(chosenVehicle==8) // Bus
 		{
 			StartCoroutine(WaitForReset8());
 			GameObject g9=GameObject.Find("SchoolBus_1");
@@ -939,7 +939,7 @@ public class Hero : MonoBehaviour {
 			
 			MapHandle.MeDrive=false;
 		}
-		else if(ChoosedVehicleName==9) // Tank
+		else if(chosenVehicle==9) // Tank
 		{
 			StartCoroutine(WaitForReset9());
 			GameObject g10=GameObject.Find("Tank");
@@ -955,7 +955,7 @@ public class Hero : MonoBehaviour {
 			
 			MapHandle.MeDrive=false;
 		}
-		else if(ChoosedVehicleName==10) // Bike
+		else if(chosenVehicle==10) // Bike
 		{
 		StartCoroutine(WaitForReset10());
 		GameObject g11=GameObject.Find("Bike");
@@ -969,7 +969,7 @@ public class Hero : MonoBehaviour {
 			gameObject.SetActive(true);
 			MapHandle.MeDrive=false;
 		}
-		else if(ChoosedVehicleName==11) // Spot Bike
+		else if(chosenVehicle==11) // Spot Bike
 		{
 			StartCoroutine(WaitForReset11());
 		GameObject g12=GameObject.Find("Spot_Bike_1");
@@ -1013,8 +1013,8 @@ public class Hero : MonoBehaviour {
 	/// </summary>
 	public void BreakOn()
 	{
-		int ChoosedVehicleName=PlayerPrefs.GetInt("VICECITY_ChoosedVehicle");
-		if(ChoosedVehicleName==1)
+		int chosenVehicle=PlayerPrefs.GetInt("VICECITY_ChoosedVehicle");
+		if(chosenVehicle==1)
 		{
 		 		 
 			GameObject g=GameObject.Find("FIRE_TRUCK_1");
@@ -1022,7 +1022,7 @@ public class Hero : MonoBehaviour {
 			f.IsBreak=true;
 			f.IsAccelator=false;
 		}
-		else if(ChoosedVehicleName==2)
+		else if(chosenVehicle==2)
 		{
 		 		 
 			GameObject g=GameObject.Find("Car_Yellow_1");
@@ -1030,7 +1030,7 @@ public class Hero : MonoBehaviour {
 			f.IsBreak=true;
 			f.IsAccelator=false;
 		}
-		else if(ChoosedVehicleName==3)
+		else if(chosenVehicle==3)
 		{
 		 		 
 			GameObject g=GameObject.Find("AMBULANCE_1");
@@ -1038,7 +1038,7 @@ public class Hero : MonoBehaviour {
 			f.IsBreak=true;
 			f.IsAccelator=false;
 		}
-		else if(ChoosedVehicleName==4)
+		else if(chosenVehicle==4)
 		{
 		 		 
 			GameObject g=GameObject.Find("POLICE_CAR_1");
@@ -1047,7 +1047,7 @@ public class Hero : MonoBehaviour {
 			f.IsAccelator=false;
 			
 		}
-		else if(ChoosedVehicleName==5)
+		else if(chosenVehicle==5)
 		{
 		 		 
 			GameObject g=GameObject.Find("Taxi_1");
@@ -1055,7 +1055,7 @@ public class Hero : MonoBehaviour {
 			f.IsBreak=true;
 			f.IsAccelator=false;
 		}
-		else if(ChoosedVehicleName==6)
+		else if(chosenVehicle==6)
 		{
 		 		 
 			GameObject g=GameObject.Find("Car_Blue_1");
@@ -1063,7 +1063,7 @@ public class Hero : MonoBehaviour {
 			f.IsBreak=true;
 			f.IsAccelator=false;
 		}
-		else if(ChoosedVehicleName==7)
+		else if(chosenVehicle==7)
 		{
 		 		 
 			GameObject g=GameObject.Find("Car_Green_1");
@@ -1071,7 +1071,7 @@ public class Hero : MonoBehaviour {
 			f.IsBreak=true;
 			f.IsAccelator=false;
 		}
-		else if(ChoosedVehicleName==8)
+		else if(chosenVehicle==8)
 		{
 		 		 
 			GameObject g=GameObject.Find("SchoolBus_1");
@@ -1080,7 +1080,7 @@ public class Hero : MonoBehaviour {
 			f.IsAccelator=false;
 		}
 		
-		else if(ChoosedVehicleName==9)
+		else if(chosenVehicle==9)
 		{
 		 		 
 			GameObject g=GameObject.Find("Tank");
@@ -1088,7 +1088,7 @@ public class Hero : MonoBehaviour {
 			f.IsBreak=true;
 			f.IsAccelator=false;
 		}
-		else if(ChoosedVehicleName==10)
+		else if(chosenVehicle==10)
 		{
 		 		 
 			GameObject g=GameObject.Find("Bike");
@@ -1096,7 +1096,7 @@ public class Hero : MonoBehaviour {
 			f.IsBreak=true;
 			f.IsAccelator=false;
 		}
-		else if(ChoosedVehicleName==11)
+		else if(chosenVehicle==11)
 		{
 		 		 
 			GameObject g=GameObject.Find("Spot_Bike_1");
@@ -1105,11 +1105,11 @@ public class Hero : MonoBehaviour {
 			f.IsAccelator=false;
 			// Sets up the forward animation for the next accelerator press. The back animation
 			// plays only on the first brake after accelerating.
-			animcheck=true;
-			if(animcheck1)
+			turnForwardPending=true;
+			if(turnBackPending)
 			{
 				g.GetComponent<Animation>().CrossFade("TurnBack");
-				animcheck1=false;
+				turnBackPending=false;
 			}
 		}
 	}
@@ -1118,29 +1118,29 @@ public class Hero : MonoBehaviour {
 	/// </summary>
 	public void BreakOff()
 	{
-		int ChoosedVehicleName=PlayerPrefs.GetInt("VICECITY_ChoosedVehicle");
-		if(ChoosedVehicleName==1)
+		int chosenVehicle=PlayerPrefs.GetInt("VICECITY_ChoosedVehicle");
+		if(chosenVehicle==1)
 		{
 		 		 
 			GameObject g=GameObject.Find("FIRE_TRUCK_1");
 			FireTruck f=g.GetComponent<FireTruck>();
 			f.IsBreak=false;
 		}
-		else if(ChoosedVehicleName==2)
+		else if(chosenVehicle==2)
 		{
 		 		 
 			GameObject g=GameObject.Find("Car_Yellow_1");
 			CarYellow f=g.GetComponent<CarYellow>();
 			f.IsBreak=false;
 		}
-		else if(ChoosedVehicleName==3)
+		else if(chosenVehicle==3)
 		{
 		 		 
 			GameObject g=GameObject.Find("AMBULANCE_1");
 			AmbulanceCar f=g.GetComponent<AmbulanceCar>();
 			f.IsBreak=false;
 		}
-		else if(ChoosedVehicleName==4)
+		else if(chosenVehicle==4)
 		{
 		 		 
 			GameObject g=GameObject.Find("POLICE_CAR_1");
@@ -1148,28 +1148,28 @@ public class Hero : MonoBehaviour {
 			f.IsBreak=false;
 			
 		}
-		else if(ChoosedVehicleName==5)
+		else if(chosenVehicle==5)
 		{
 		 		 
 			GameObject g=GameObject.Find("Taxi_1");
 			Taxi f=g.GetComponent<Taxi>();
 			f.IsBreak=false;
 		}
-		else if(ChoosedVehicleName==6)
+		else if(chosenVehicle==6)
 		{
 		 		 
 			GameObject g=GameObject.Find("Car_Blue_1");
 			CarBlue f=g.GetComponent<CarBlue>();
 			f.IsBreak=false;
 		}
-		else if(ChoosedVehicleName==7)
+		else if(chosenVehicle==7)
 		{
 		 		 
 			GameObject g=GameObject.Find("Car_Green_1");
 			CarGreen f=g.GetComponent<CarGreen>();
 			f.IsBreak=false;
 		}
-		else if(ChoosedVehicleName==8)
+		else if(chosenVehicle==8)
 		{
 		 		 
 			GameObject g=GameObject.Find("SchoolBus_1");
@@ -1177,21 +1177,21 @@ public class Hero : MonoBehaviour {
 			f.IsBreak=false;
 		}
 		
-		else if(ChoosedVehicleName==9)
+		else if(chosenVehicle==9)
 		{
 		 		 
 			GameObject g=GameObject.Find("Tank");
 			TankDrive f=g.GetComponent<TankDrive>();
 			f.IsBreak=false;
 		}
-		else if(ChoosedVehicleName==10)
+		else if(chosenVehicle==10)
 		{
 		 		 
 			GameObject g=GameObject.Find("Bike");
 			BikeDrive f=g.GetComponent<BikeDrive>();
 			f.IsBreak=false;
 		}
-		else if(ChoosedVehicleName==11)
+		else if(chosenVehicle==11)
 		{
 		 		 
 			GameObject g=GameObject.Find("Spot_Bike_1");

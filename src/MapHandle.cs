@@ -124,16 +124,16 @@ if (PlayerPrefs.GetInt("ChooseChar") == 0) {
 
 		// The viewport size scales with the parent rect. A parent 186 wide and 176 high gives a
 		// viewport 0.175 wide and 0.26 high.
-		float X = parentsize.rect.width*0.175f/186;
-		float Y = parentsize.rect.height*0.26f/176;
+		float viewportWidth = parentsize.rect.width*0.175f/186;
+		float viewportHeight = parentsize.rect.height*0.26f/176;
 
 		// Viewport coordinates are normalised. Starting at 0.825, 0.73 with that size puts the map
 		// in the top-right corner.
-		MapCam.rect = new  Rect(0.825f,0.73f, X, Y);
+		MapCam.rect = new  Rect(0.825f,0.73f, viewportWidth, viewportHeight);
 	}
 
 	bool IsLeft, IsRight;
-	float TempStear;
+	float steer;
 	void Update () 
 	{
 	
@@ -147,37 +147,37 @@ if (PlayerPrefs.GetInt("ChooseChar") == 0) {
 		// Steering moves one unit per frame, clamped to -40..40. Holding left for 40 frames
 		// reaches -40, so the ramp speed depends on frame rate.
 		if (IsLeft) {
-			if (TempStear > -40) {
-				TempStear--;
+			if (steer > -40) {
+				steer--;
 			}
 			// Only vehicle 10, the bike, gets the steering value. The object is looked up by name
 			// every frame.
-			int choose = PlayerPrefs.GetInt ("VICECITY_ChoosedVehicle");
-			if (choose == 10) {
+			int chosenVehicle = PlayerPrefs.GetInt ("VICECITY_ChoosedVehicle");
+			if (chosenVehicle == 10) {
 				GameObject go = GameObject.Find ("Bike");
 				BikeDrive playerscript = go.GetComponent<BikeDrive>();
-				playerscript.UserSteer = TempStear;
+				playerscript.UserSteer = steer;
 			}
 		} else if (IsRight) {
-			if (TempStear < 40) {
-				TempStear++;
+			if (steer < 40) {
+				steer++;
 			}
-			int choose = PlayerPrefs.GetInt ("VICECITY_ChoosedVehicle");
-			if (choose == 10) {
+			int chosenVehicle = PlayerPrefs.GetInt ("VICECITY_ChoosedVehicle");
+			if (chosenVehicle == 10) {
 				GameObject go = GameObject.Find ("Bike");
 				BikeDrive playerscript = go.GetComponent<BikeDrive>();
-				playerscript.UserSteer = TempStear;
+				playerscript.UserSteer = steer;
 			}
 		}else
 		{
 			// With neither button held, steering drops straight to 0 instead of easing back.
-			int choose = PlayerPrefs.GetInt ("VICECITY_ChoosedVehicle");
-			if (choose == 10) {
+			int chosenVehicle = PlayerPrefs.GetInt ("VICECITY_ChoosedVehicle");
+			if (chosenVehicle == 10) {
 				GameObject go = GameObject.Find ("Bike");
 				BikeDrive playerscript = go.GetComponent<BikeDrive>();
 				playerscript.UserSteer = 0;
 			}
-			TempStear = 0;
+			steer = 0;
 		}
 	}
 
@@ -187,9 +187,9 @@ if (PlayerPrefs.GetInt("ChooseChar") == 0) {
 	/// </summary>
 	public  void ChangePlayer()
 	{
-		int TransPortMent = PlayerPrefs.GetInt ("VICECITY_ChoosedVehicle");
+		int chosenVehicle = PlayerPrefs.GetInt ("VICECITY_ChoosedVehicle");
 
-		if (TransPortMent == 0) {
+		if (chosenVehicle == 0) {
 			PLAYER = GameObject.Find ("MainPlayer");
 			ArowObject [0].SetActive (true);
 			ArowObject [1].SetActive (false);
@@ -204,7 +204,7 @@ if (PlayerPrefs.GetInt("ChooseChar") == 0) {
 			ArowObject [10].SetActive (false);
 			ArowObject [11].SetActive (false);
 
-		} else if (TransPortMent == 1) {
+		} else if (chosenVehicle == 1) {
 			PLAYER = GameObject.Find ("FIRE_TRUCK_1");
 			ArowObject [0].SetActive (false);
 			ArowObject [1].SetActive (true);
@@ -219,7 +219,7 @@ if (PlayerPrefs.GetInt("ChooseChar") == 0) {
 			ArowObject [10].SetActive (false);
 			ArowObject [11].SetActive (false);
 
-		} else if (TransPortMent == 2) {
+		} else if (chosenVehicle == 2) {
 			PLAYER = GameObject.Find ("Car_Yellow_1");
 			ArowObject [0].SetActive (false);
 			ArowObject [1].SetActive (false);
@@ -233,7 +233,7 @@ if (PlayerPrefs.GetInt("ChooseChar") == 0) {
 			ArowObject [9].SetActive (false);
 			ArowObject [10].SetActive (false);
 			ArowObject [11].SetActive (false);
-		} else if (TransPortMent == 3) {
+		} else if (chosenVehicle == 3) {
 			PLAYER = GameObject.Find ("AMBULANCE_1");
 			ArowObject [0].SetActive (false);
 			ArowObject [1].SetActive (false);
@@ -249,7 +249,7 @@ if (PlayerPrefs.GetInt("ChooseChar") == 0) {
 			ArowObject [11].SetActive (false);
 
 
-		} else if (TransPortMent == 4) {
+		} else if (chosenVehicle == 4) {
 			PLAYER = GameObject.Find ("POLICE_CAR_1");
 			ArowObject [0].SetActive (false);
 			ArowObject [1].SetActive (false);
@@ -265,7 +265,7 @@ if (PlayerPrefs.GetInt("ChooseChar") == 0) {
 			ArowObject [11].SetActive (false);
 
 
-		} else if (TransPortMent == 5) {
+		} else if (chosenVehicle == 5) {
 			PLAYER = GameObject.Find ("Taxi_1");
 			ArowObject [0].SetActive (false);
 			ArowObject [1].SetActive (false);
@@ -281,7 +281,7 @@ if (PlayerPrefs.GetInt("ChooseChar") == 0) {
 			ArowObject [11].SetActive (false);
 
 
-		} else if (TransPortMent == 6) {
+		} else if (chosenVehicle == 6) {
 			PLAYER = GameObject.Find ("Car_Blue_1");
 			ArowObject [0].SetActive (false);
 			ArowObject [1].SetActive (false);
@@ -297,7 +297,7 @@ if (PlayerPrefs.GetInt("ChooseChar") == 0) {
 			ArowObject [11].SetActive (false);
 
 
-		} else if (TransPortMent == 7) {
+		} else if (chosenVehicle == 7) {
 			PLAYER = GameObject.Find ("Car_Green_1");
 			ArowObject [0].SetActive (false);
 			ArowObject [1].SetActive (false);
@@ -313,7 +313,7 @@ if (PlayerPrefs.GetInt("ChooseChar") == 0) {
 			ArowObject [11].SetActive (false);
 
 
-		}else if (TransPortMent == 8) {
+		}else if (chosenVehicle == 8) {
 			PLAYER = GameObject.Find ("SchoolBus_1");
 			ArowObject [0].SetActive (false);
 			ArowObject [1].SetActive (false);
@@ -329,7 +329,7 @@ if (PlayerPrefs.GetInt("ChooseChar") == 0) {
 			ArowObject [11].SetActive (false);
 
 
-		}else if (TransPortMent == 9) {
+		}else if (chosenVehicle == 9) {
 			PLAYER = GameObject.Find ("Tank");
 			ArowObject [0].SetActive (false);
 			ArowObject [1].SetActive (false);
@@ -346,7 +346,7 @@ if (PlayerPrefs.GetInt("ChooseChar") == 0) {
 
 
 		}
-		else if (TransPortMent == 10) {
+		else if (chosenVehicle == 10) {
 			PLAYER = GameObject.Find ("Bike");
 			ArowObject [0].SetActive (false);
 			ArowObject [1].SetActive (false);
@@ -362,7 +362,7 @@ if (PlayerPrefs.GetInt("ChooseChar") == 0) {
 			ArowObject [11].SetActive (false);
 
 
-		}else if (TransPortMent == 11) {
+		}else if (chosenVehicle == 11) {
 			PLAYER = GameObject.Find ("Spot_Bike_1");
 			ArowObject [0].SetActive (false);
 			ArowObject [1].SetActive (false);
