@@ -51,12 +51,12 @@ public class GreenMaleFightControl : MonoBehaviour {
 				if (check) {
 					StopCoroutine ("resetanim");
 					go.GetComponent<Collider> ().enabled = true;
-					WanderMale Hs = GetComponent<WanderMale> ();
-					if (Hs) {
+					WanderMale wander = GetComponent<WanderMale> ();
+					if (wander) {
 						Vector3 targetPos = col.transform.position;
 						targetPos.y = this.transform.position.y; //optional. only if you dont want this object to look upward when the target isnt at the same height
 						transform.LookAt (targetPos);
-						Hs.enabled = false;
+						wander.enabled = false;
 
 					}
 				}
@@ -78,10 +78,10 @@ public class GreenMaleFightControl : MonoBehaviour {
 			GameObject go = GameObject.Find (MyName);
 			go.GetComponent<Collider> ().enabled = false;
 			if (check) {
-				WanderMale Hs = GetComponent<WanderMale> ();
-				if (Hs) {
-					Hs.enabled = true;
-					Hs.speed = .3f;
+				WanderMale wander = GetComponent<WanderMale> ();
+				if (wander) {
+					wander.enabled = true;
+					wander.speed = .3f;
 					GetComponent<Animation> ().Play ("walk");
 					GetComponent<Animation> ().Stop ("punching");
 				
@@ -107,14 +107,14 @@ public class GreenMaleFightControl : MonoBehaviour {
 	/// Runs at speed 1 for 20 seconds, then returns to a 0.3 walk.
 	/// </summary>
 	IEnumerator resetanim() {	
-		WanderMale wg1 = this.GetComponent<WanderMale> ();
-		wg1.enabled = true;
-		wg1.speed = 1f;
+		WanderMale wander = this.GetComponent<WanderMale> ();
+		wander.enabled = true;
+		wander.speed = 1f;
 		this.GetComponent<Animation> ().Stop ("walk");
 		this.GetComponent<Animation> ().Play ("run");
 		yield return new WaitForSeconds (20);
-		wg1.enabled = true;
-		wg1.speed = .3f;
+		wander.enabled = true;
+		wander.speed = .3f;
 		this.GetComponent<Animation> ().Play ("walk");
 		this.GetComponent<Animation> ().Stop ("run");
 	}

@@ -72,7 +72,7 @@ public class MaleFightControl : MonoBehaviour {
 			c.enabled = true;
 			// Each hit costs 10, so a pedestrian at 100 health dies on the tenth hit.
 			MaleTakeDamage (10.0f);
-			StartCoroutine(DisableCanas(col.gameObject));
+			StartCoroutine(disablemalecanvas(col.gameObject));
 
 			if (MaleHealth <= 0.0f) {
 				StopCoroutine ("maleDeath");
@@ -84,8 +84,8 @@ public class MaleFightControl : MonoBehaviour {
 				RigidbodyConstraints.FreezeRotationZ | 
 					RigidbodyConstraints.FreezeRotationX;
 				GetComponent<Rigidbody> ().useGravity = false;
-				WanderMale Hs = GetComponent<WanderMale> ();
-				Hs.enabled = false;
+				WanderMale wander = GetComponent<WanderMale> ();
+				wander.enabled = false;
 				Destroy (GetComponent<CapsuleCollider>());
 				GameHandle.KILL_TARGET++;
 				Vector3 pos = new Vector3 (transform.position.x, transform.position.y + 0.1f, transform.position.z);
@@ -102,12 +102,12 @@ public class MaleFightControl : MonoBehaviour {
 		yield return new WaitForSeconds (2.50f);
 		string MyName = "MaleCharacter/" + gameObject.name;
 		GameObject go1 = GameObject.Find (MyName);
-		WanderMale wg1 = go1.GetComponent<WanderMale> ();
+		WanderMale wander = go1.GetComponent<WanderMale> ();
 		GetComponent<Animation>().Stop ("walk");
 		GetComponent<Animation>().CrossFade ("run");
-		wg1.speed = 0.9f;
+		wander.speed = 0.9f;
 		yield return new WaitForSeconds (20);
-		wg1.speed = .4f;
+		wander.speed = .4f;
 		GetComponent<Animation>().CrossFade ("walk");
 		GetComponent<Animation>().Stop ("run");
 	}
@@ -117,7 +117,7 @@ public class MaleFightControl : MonoBehaviour {
 	/// <summary>
 	/// After 5 seconds this hides the canvases of all males, not only this one.
 	/// </summary>
-	IEnumerator DisableCanas(GameObject tempG)
+	IEnumerator disablemalecanvas(GameObject tempG)
 	{
 		yield return new WaitForSeconds (5.0f);
 		GameObject[] objarr1 =GameObject.FindGameObjectsWithTag("male") ;

@@ -14,15 +14,15 @@ public class MaleHandControl : MonoBehaviour {
 	public Button DownBT;
 	public GameObject joystick;
 
-	string pizaavalo;
+	string handPath;
 
 	public void OnTriggerEnter(Collider col) 
 	{
 
 		GameObject go = GameObject.Find ("MainPlayer");
 		PlayerDamage ps = go.GetComponent<PlayerDamage> ();
-		pizaavalo = transform.parent.gameObject.name + "/" + gameObject.name;
-		GameObject go1 = GameObject.Find (pizaavalo);
+		handPath = transform.parent.gameObject.name + "/" + gameObject.name;
+		GameObject go1 = GameObject.Find (handPath);
 		// Expects a pizzaMaleFightControl on the parent path, looked up on every trigger entry.
 		pizzaMaleFightControl pf = go1.GetComponent<pizzaMaleFightControl>();
 

@@ -68,7 +68,7 @@ public class PlayerHandsControl : MonoBehaviour {
 			Canvas malecanvasobj1 =malecanvas1.GetComponent<Canvas>();
 			malecanvasobj1.enabled=true;
 			
-			StartCoroutine (DisableCanas (col.gameObject));
+			StartCoroutine (disablemalecanvas (col.gameObject));
 				col.GetComponent<Animation>().CrossFade("receive_punch");
 				malehealth.MaleTakeDamage(10);
 				GameObject Forsound = GameObject.Find ("ForSound");
@@ -88,9 +88,9 @@ public class PlayerHandsControl : MonoBehaviour {
 					// otherwise the body could fall through the ground.
 					male.GetComponent<Rigidbody>().constraints =RigidbodyConstraints.FreezeAll;
 					male.GetComponent<Rigidbody>().useGravity = false;
-					WanderMale wm=male.GetComponent<WanderMale>();
+					WanderMale wander=male.GetComponent<WanderMale>();
 					
-					wm.enabled = false;
+					wander.enabled = false;
 					   
 					Destroy(male.GetComponent<CapsuleCollider>());
 					// The collider is already destroyed, so the same body cannot count twice.
@@ -136,8 +136,8 @@ public class PlayerHandsControl : MonoBehaviour {
 					girl.GetComponent<Animation>().Play("death");
 					girl.GetComponent<Rigidbody>().constraints =RigidbodyConstraints.FreezeAll;
 					girl.GetComponent<Rigidbody>().useGravity = false; 
-					WanderGirl wg=girl.GetComponent<WanderGirl>();
-					wg.enabled = false;
+					WanderGirl wander=girl.GetComponent<WanderGirl>();
+					wander.enabled = false;
 					
 					Destroy(girl.GetComponent<CapsuleCollider>());
 					GameHandle.KILL_TARGET ++;
@@ -205,20 +205,20 @@ public class PlayerHandsControl : MonoBehaviour {
 					go.GetComponent<Animation>().Play("death");
 					go.GetComponent<Rigidbody>().constraints =RigidbodyConstraints.FreezeAll;
 					go.GetComponent<Rigidbody>().useGravity = false;
-					WanderZombie wg=go.GetComponent<WanderZombie>();
-					wg.enabled = false;
+					WanderZombie wander=go.GetComponent<WanderZombie>();
+					wander.enabled = false;
 					Destroy(go.GetComponent<CapsuleCollider>());
 
 					// The zombie's trigger sphere and hand collider are removed, so the body stops
 					// registering contacts.
-					string S1= "ZombieCharacter/"+col.gameObject.name+"/ZombieTrigger";
-					GameObject go1 = GameObject.Find (S1);
-					Destroy(go1.GetComponent<SphereCollider>());
+					string triggerPath= "ZombieCharacter/"+col.gameObject.name+"/ZombieTrigger";
+					GameObject trigger = GameObject.Find (triggerPath);
+					Destroy(trigger.GetComponent<SphereCollider>());
 				
 
-					string S2= "ZombieCharacter/"+col.gameObject.name+"/Bind_Hips/Bind_Spine/Bind_Spine1/Bind_Spine2/Bind_RightShoulder/Bind_RightArm/Bind_RightForeArm/Bind_RightHand";
-					GameObject go2 = GameObject.Find (S2);
-					Destroy(go2.GetComponent<SphereCollider>());
+					string handPath= "ZombieCharacter/"+col.gameObject.name+"/Bind_Hips/Bind_Spine/Bind_Spine1/Bind_Spine2/Bind_RightShoulder/Bind_RightArm/Bind_RightForeArm/Bind_RightHand";
+					GameObject hand = GameObject.Find (handPath);
+					Destroy(hand.GetComponent<SphereCollider>());
 
 						GameHandle.KILL_TARGET ++;
 				   	    Destroy(col.gameObject,2f);
@@ -234,14 +234,14 @@ public class PlayerHandsControl : MonoBehaviour {
 		yield return new WaitForSeconds(0.5f);
 		girlname = "GirlCharacter/" + tempgirl.name;
 		GameObject go2 = GameObject.Find (girlname);
-		WanderGirl wg1=go2.GetComponent<WanderGirl>();
+		WanderGirl wander=go2.GetComponent<WanderGirl>();
 		tempgirl.GetComponent<Animation>().Stop("walk");
 		tempgirl.GetComponent<Animation>().CrossFade("run");
-		wg1.speed=0.8f;
+		wander.speed=0.8f;
 		
 		// The character runs at the faster speed for 20 seconds, then returns to walking at 0.4.
 		yield return new WaitForSeconds(20f);
-		wg1.speed=0.4f;
+		wander.speed=0.4f;
 		tempgirl.GetComponent<Animation>().CrossFade("walk");
 		tempgirl.GetComponent<Animation>().Stop("run");
 		
@@ -250,13 +250,13 @@ public class PlayerHandsControl : MonoBehaviour {
 		yield return new WaitForSeconds(0.5f);
 		MyName = "MaleCharacter/" + tempmale.name;
 		GameObject go = GameObject.Find (MyName);
-		WanderMale wg1=go.GetComponent<WanderMale>();
+		WanderMale wander=go.GetComponent<WanderMale>();
 		tempmale.GetComponent<Animation>().Stop("walk");
 		tempmale.GetComponent<Animation>().CrossFade("run");
-		wg1.speed=0.9f;
+		wander.speed=0.9f;
 		
 		yield return new WaitForSeconds(20f);
-		wg1.speed=0.4f;
+		wander.speed=0.4f;
 		tempmale.GetComponent<Animation>().CrossFade("walk");
 		tempmale.GetComponent<Animation>().Stop("run");
 		
@@ -265,7 +265,7 @@ public class PlayerHandsControl : MonoBehaviour {
 	/// This hides every male canvas, so a canvas shown by a later hit can close sooner than 5
 	/// seconds.
 	/// </summary>
-	IEnumerator DisableCanas(GameObject tempG)
+	IEnumerator disablemalecanvas(GameObject tempG)
 	{yield return new WaitForSeconds(5);
 		foreach(GameObject go in 
 		        GameObject.FindGameObjectsWithTag("male")) {

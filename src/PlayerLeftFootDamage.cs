@@ -15,7 +15,6 @@ public class PlayerLeftFootDamage : MonoBehaviour {
     private string zombie;
 
     private string malecanvas;
-    private string pizzacanvas;
     private string girlcanvas;
     private string zombiecanvas;
     public GameObject money;
@@ -25,23 +24,23 @@ public class PlayerLeftFootDamage : MonoBehaviour {
         // Hides every health canvas at start. Each tagged character needs a child named "canvas"
         // under its root, or Find returns null and GetComponent throws.
         foreach (GameObject male in GameObject.FindGameObjectsWithTag("male")) {
-            malecanvas = "/" + "MaleCharacter" + "/" + male.name + "/" + "canvas";
-            GameObject myTextGO = GameObject.Find(malecanvas);
-            Canvas tempText = myTextGO.GetComponent<Canvas>();
-            tempText.enabled = false;
+            malecanvas = "/MaleCharacter/" + male.name + "/canvas";
+            GameObject canvasObject = GameObject.Find(malecanvas);
+            Canvas canvas = canvasObject.GetComponent<Canvas>();
+            canvas.enabled = false;
         }
 
         foreach (GameObject girl in GameObject.FindGameObjectsWithTag("girl")) {
-            girlcanvas = "/" + "GirlCharacter" + "/" + girl.name + "/" + "canvas";
-            GameObject myTextGO = GameObject.Find(girlcanvas);
-            Canvas tempText = myTextGO.GetComponent<Canvas>();
-            tempText.enabled = false;
+            girlcanvas = "/GirlCharacter/" + girl.name + "/canvas";
+            GameObject canvasObject = GameObject.Find(girlcanvas);
+            Canvas canvas = canvasObject.GetComponent<Canvas>();
+            canvas.enabled = false;
         }
         foreach (GameObject zombie in GameObject.FindGameObjectsWithTag("zombie")) {
-            zombiecanvas = "/" + "ZombieCharacter" + "/" + zombie.name + "/" + "canvas";
-            GameObject myTextGO = GameObject.Find(zombiecanvas);
-            Canvas tempText = myTextGO.GetComponent<Canvas>();
-            tempText.enabled = false;
+            zombiecanvas = "/ZombieCharacter/" + zombie.name + "/canvas";
+            GameObject canvasObject = GameObject.Find(zombiecanvas);
+            Canvas canvas = canvasObject.GetComponent<Canvas>();
+            canvas.enabled = false;
         }
 
     }
@@ -49,20 +48,20 @@ public class PlayerLeftFootDamage : MonoBehaviour {
     public void OnTriggerEnter(Collider col) {
 
         if (col.gameObject.tag == "male") {
-            MyName = "MaleCharacter" + "/" + col.gameObject.name;
+            MyName = "MaleCharacter/" + col.gameObject.name;
             GameObject go1 = GameObject.Find(MyName);
             MaleFightControl mc1 = go1.GetComponent<MaleFightControl>();
-            malecanvas = "/" + "MaleCharacter" + "/" + col.gameObject.name + "/" + "canvas";
-            GameObject myTextGO = GameObject.Find(malecanvas);
-            Canvas tempText = myTextGO.GetComponent<Canvas>();
-            tempText.enabled = true;
+            malecanvas = "/MaleCharacter/" + col.gameObject.name + "/canvas";
+            GameObject canvasObject = GameObject.Find(malecanvas);
+            Canvas canvas = canvasObject.GetComponent<Canvas>();
+            canvas.enabled = true;
             // After 5 seconds this hides every male canvas, not only the one shown here.
-            StartCoroutine(DisableCanas(col.gameObject));
+            StartCoroutine(disablemalecanvas(col.gameObject));
             col.GetComponent<Animation>().CrossFade("receive_punch");
 
             mc1.MaleTakeDamage(20);
-            GameObject gog = GameObject.Find("ForSound");
-            BGSound bgsound = gog.GetComponent<BGSound>();
+            GameObject soundObject = GameObject.Find("ForSound");
+            BGSound bgsound = soundObject.GetComponent<BGSound>();
             bgsound.ManHitPlay();
 
             // Runs on the kicked male's own script and for him alone, so a kick on another male
@@ -77,8 +76,8 @@ public class PlayerLeftFootDamage : MonoBehaviour {
                 // "death" plays and the collider is gone.
                 go1.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezeRotation | RigidbodyConstraints.FreezePositionX | RigidbodyConstraints.FreezePositionY | RigidbodyConstraints.FreezePositionZ;
                 go1.GetComponent<Rigidbody>().useGravity = false;
-                WanderMale wm1 = go1.GetComponent<WanderMale>();
-                wm1.enabled = false;
+                WanderMale wander = go1.GetComponent<WanderMale>();
+                wander.enabled = false;
                 // Removing the capsule collider keeps later kicks from hitting this body again and
                 // counting it twice.
                 Destroy(go1.GetComponent<CapsuleCollider>());
@@ -90,18 +89,18 @@ public class PlayerLeftFootDamage : MonoBehaviour {
             }
         }
         else if (col.gameObject.tag == "girl") {
-            girlname = "GirlCharacter" + "/" + col.gameObject.name;
+            girlname = "GirlCharacter/" + col.gameObject.name;
             GameObject go1 = GameObject.Find(girlname);
             GirlFightControl gf = go1.GetComponent<GirlFightControl>();
             col.GetComponent<Animation>().CrossFade("receive_punch");
             gf.girlTakeDamage(20);
-            girlcanvas = "/" + "GirlCharacter" + "/" + col.gameObject.name + "/" + "canvas";
-            GameObject myTextGO = GameObject.Find(girlcanvas);
-            Canvas tempText = myTextGO.GetComponent<Canvas>();
-            tempText.enabled = true;
+            girlcanvas = "/GirlCharacter/" + col.gameObject.name + "/canvas";
+            GameObject canvasObject = GameObject.Find(girlcanvas);
+            Canvas canvas = canvasObject.GetComponent<Canvas>();
+            canvas.enabled = true;
             StartCoroutine(disablegirlcanvas(col.gameObject));
-            GameObject ggo = GameObject.Find("ForSound");
-            BGSound bgsound = ggo.GetComponent<BGSound>();
+            GameObject soundObject = GameObject.Find("ForSound");
+            BGSound bgsound = soundObject.GetComponent<BGSound>();
             bgsound.GirlHitPlay();
 
             gf.StartCoroutine(girlanim(col.gameObject));
@@ -110,8 +109,8 @@ public class PlayerLeftFootDamage : MonoBehaviour {
                 col.GetComponent<Animation>().Play("death");
                 go1.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezeRotation | RigidbodyConstraints.FreezePositionX | RigidbodyConstraints.FreezePositionY | RigidbodyConstraints.FreezePositionZ;
                 go1.GetComponent<Rigidbody>().useGravity = false;
-                WanderGirl wm1 = go1.GetComponent<WanderGirl>();
-                wm1.enabled = false;
+                WanderGirl wander = go1.GetComponent<WanderGirl>();
+                wander.enabled = false;
                 Destroy(go1.GetComponent<CapsuleCollider>());
                 GameHandle.KILL_TARGET += 1;
                 Vector3 newpos1 = new Vector3(col.gameObject.transform.position.x, col.gameObject.transform.position.y + 0.1f, col.gameObject.transform.position.z);
@@ -123,12 +122,12 @@ public class PlayerLeftFootDamage : MonoBehaviour {
         else if (col.gameObject.tag == "police") {
             // This path has no leading slash, so Find matches "police/<name>" anywhere in the
             // hierarchy.
-            policename = "police" + "/" + col.gameObject.name;
+            policename = "police/" + col.gameObject.name;
             GameObject go1 = GameObject.Find(policename);
             PoliceFightControl pc1 = go1.GetComponent<PoliceFightControl>();
             col.GetComponent<Animation>().Play("receive_punch");
-            GameObject gogo = GameObject.Find("ForSound");
-            BGSound bgsound = gogo.GetComponent<BGSound>();
+            GameObject soundObject = GameObject.Find("ForSound");
+            BGSound bgsound = soundObject.GetComponent<BGSound>();
             bgsound.ManHitPlay();
             pc1.PoliceTakeDamage(8);
             if (pc1.policehealth <= 0) {
@@ -150,34 +149,34 @@ public class PlayerLeftFootDamage : MonoBehaviour {
         }
         else if (col.gameObject.tag == "zombie") {
             // Zombies play no hit animation or sound here, and drop no money.
-            zombie = "ZombieCharacter" + "/" + col.gameObject.name;
+            zombie = "ZombieCharacter/" + col.gameObject.name;
             GameObject go1 = GameObject.Find(zombie);
-            ZombieFightControl pc1 = go1.GetComponent<ZombieFightControl>();
+            ZombieFightControl zf = go1.GetComponent<ZombieFightControl>();
 
-            zombiecanvas = "/" + "ZombieCharacter" + "/" + col.gameObject.name + "/" + "canvas";
-            GameObject myTextGO = GameObject.Find(zombiecanvas);
-            Canvas tempText = myTextGO.GetComponent<Canvas>();
-            tempText.enabled = true;
+            zombiecanvas = "/ZombieCharacter/" + col.gameObject.name + "/canvas";
+            GameObject canvasObject = GameObject.Find(zombiecanvas);
+            Canvas canvas = canvasObject.GetComponent<Canvas>();
+            canvas.enabled = true;
             StartCoroutine(disablezombiecanvas(col.gameObject));
 
 
-            pc1.ZombieTakeDamage(4);
-            if (pc1.ZombieHealth <= 0) {
+            zf.ZombieTakeDamage(4);
+            if (zf.ZombieHealth <= 0) {
                 go1.GetComponent<Animation>().Play("death");
                 go1.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezeRotation | RigidbodyConstraints.FreezePositionX | RigidbodyConstraints.FreezePositionY | RigidbodyConstraints.FreezePositionZ;
                 go1.GetComponent<Rigidbody>().useGravity = false;
-                WanderZombie wm1 = go1.GetComponent<WanderZombie>();
-                wm1.enabled = false;
+                WanderZombie wander = go1.GetComponent<WanderZombie>();
+                wander.enabled = false;
                 Destroy(go1.GetComponent<CapsuleCollider>());
                 // The sphere colliders on ZombieTrigger and on the right hand bone are removed so
                 // a dead zombie can no longer hit the player. These exact child paths must exist.
-                string dag = "ZombieCharacter" + "/" + col.gameObject.name + "/ZombieTrigger";
-                GameObject go = GameObject.Find(dag);
-                Destroy(go.GetComponent<SphereCollider>());
+                string triggerPath = "ZombieCharacter/" + col.gameObject.name + "/ZombieTrigger";
+                GameObject trigger = GameObject.Find(triggerPath);
+                Destroy(trigger.GetComponent<SphereCollider>());
 
-                string dag1 = "ZombieCharacter" + "/" + col.gameObject.name + "/Bind_Hips/Bind_Spine/Bind_Spine1/Bind_Spine2/Bind_RightShoulder/Bind_RightArm/Bind_RightForeArm/Bind_RightHand";
-                GameObject go23 = GameObject.Find(dag1);
-                Destroy(go23.GetComponent<SphereCollider>());
+                string handPath = "ZombieCharacter/" + col.gameObject.name + "/Bind_Hips/Bind_Spine/Bind_Spine1/Bind_Spine2/Bind_RightShoulder/Bind_RightArm/Bind_RightForeArm/Bind_RightHand";
+                GameObject hand = GameObject.Find(handPath);
+                Destroy(hand.GetComponent<SphereCollider>());
                 GameHandle.KILL_TARGET += 1;
 
                 Destroy(col.gameObject, 2);
@@ -195,15 +194,15 @@ public class PlayerLeftFootDamage : MonoBehaviour {
     /// </summary>
     IEnumerator girlanim(GameObject tempgirl) {
         yield return new WaitForSeconds(0.5f);
-        girlname = "GirlCharacter" + "/" + tempgirl.name;
+        girlname = "GirlCharacter/" + tempgirl.name;
         GameObject go2 = GameObject.Find(girlname);
-        WanderGirl wg1 = go2.GetComponent<WanderGirl>();
+        WanderGirl wander = go2.GetComponent<WanderGirl>();
 
         tempgirl.GetComponent<Animation>().Stop("walk");
         tempgirl.GetComponent<Animation>().CrossFade("run");
-        wg1.speed = 0.9f;
+        wander.speed = 0.9f;
         yield return new WaitForSeconds(20);
-        wg1.speed = 0.4f;
+        wander.speed = 0.4f;
         tempgirl.GetComponent<Animation>().CrossFade("walk");
         tempgirl.GetComponent<Animation>().Stop("run");
 
@@ -216,15 +215,15 @@ public class PlayerLeftFootDamage : MonoBehaviour {
     IEnumerator maleanim(GameObject tempmale) {
         yield return new WaitForSeconds(0.5f);
 
-        MyName = "MaleCharacter" + "/" + tempmale.name;
+        MyName = "MaleCharacter/" + tempmale.name;
         GameObject go2 = GameObject.Find(MyName);
-        WanderMale wg1 = go2.GetComponent<WanderMale>();
+        WanderMale wander = go2.GetComponent<WanderMale>();
 
         tempmale.GetComponent<Animation>().Stop("walk");
         tempmale.GetComponent<Animation>().CrossFade("run");
-        wg1.speed = 0.9f;
+        wander.speed = 0.9f;
         yield return new WaitForSeconds(20);
-        wg1.speed = 0.4f;
+        wander.speed = 0.4f;
         tempmale.GetComponent<Animation>().CrossFade("walk");
         tempmale.GetComponent<Animation>().Stop("run");
 
@@ -238,15 +237,15 @@ public class PlayerLeftFootDamage : MonoBehaviour {
     /// <summary>
     /// The parameter is not read. Every male canvas is hidden.
     /// </summary>
-    IEnumerator DisableCanas(GameObject tempG) {
+    IEnumerator disablemalecanvas(GameObject tempG) {
         yield return new WaitForSeconds(5);
 
 
         foreach (GameObject male in GameObject.FindGameObjectsWithTag("male")) {
-            malecanvas = "/" + "MaleCharacter" + "/" + male.name + "/" + "canvas";
-            GameObject myTextGO = GameObject.Find(malecanvas);
-            Canvas tempText = myTextGO.GetComponent<Canvas>();
-            tempText.enabled = false;
+            malecanvas = "/MaleCharacter/" + male.name + "/canvas";
+            GameObject canvasObject = GameObject.Find(malecanvas);
+            Canvas canvas = canvasObject.GetComponent<Canvas>();
+            canvas.enabled = false;
         }
 
     }
@@ -254,10 +253,10 @@ public class PlayerLeftFootDamage : MonoBehaviour {
         yield return new WaitForSeconds(5);
 
         foreach (GameObject girl in GameObject.FindGameObjectsWithTag("girl")) {
-            pizzacanvas = "/" + "GirlCharacter" + "/" + girl.name + "/" + "canvas";
-            GameObject myTextGO = GameObject.Find(pizzacanvas);
-            Canvas tempText = myTextGO.GetComponent<Canvas>();
-            tempText.enabled = false;
+            girlcanvas = "/GirlCharacter/" + girl.name + "/canvas";
+            GameObject canvasObject = GameObject.Find(girlcanvas);
+            Canvas canvas = canvasObject.GetComponent<Canvas>();
+            canvas.enabled = false;
         }
 
     }
@@ -265,10 +264,10 @@ public class PlayerLeftFootDamage : MonoBehaviour {
         yield return new WaitForSeconds(5);
 
         foreach (GameObject zombie in GameObject.FindGameObjectsWithTag("zombie")) {
-            zombiecanvas = "/" + "ZombieCharacter" + "/" + zombie.name + "/" + "canvas";
-            GameObject myTextGO = GameObject.Find(zombiecanvas);
-            Canvas tempText = myTextGO.GetComponent<Canvas>();
-            tempText.enabled = false;
+            zombiecanvas = "/ZombieCharacter/" + zombie.name + "/canvas";
+            GameObject canvasObject = GameObject.Find(zombiecanvas);
+            Canvas canvas = canvasObject.GetComponent<Canvas>();
+            canvas.enabled = false;
         }
 
     }

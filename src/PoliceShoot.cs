@@ -74,8 +74,8 @@ public class PoliceShoot : MonoBehaviour {
     }
 
 	IEnumerator GoBullet(){
-		GameObject tt = Instantiate (bullet, bulletPOS.transform.position, bulletPOS.transform.rotation);
-		tt.GetComponent<Rigidbody>().AddForce (tt.transform.forward*0.5f);
+		GameObject newBullet = Instantiate (bullet, bulletPOS.transform.position, bulletPOS.transform.rotation);
+		newBullet.GetComponent<Rigidbody>().AddForce (newBullet.transform.forward*0.5f);
 
         FireTime = 1;
 

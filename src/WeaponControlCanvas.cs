@@ -36,9 +36,9 @@ public class WeaponControlCanvas : MonoBehaviour {
 	/// </summary>
 	public void FindSoundObj ()
 	{
-		GameObject FSM = GameObject.Find("ForSound");
-		BGSound FSM1=FSM.GetComponent<BGSound>();
-		FSM1.BTEffect();
+		GameObject soundObject = GameObject.Find("ForSound");
+		BGSound sound=soundObject.GetComponent<BGSound>();
+		sound.BTEffect();
 	}
 	public void AmmoBT ()
 	{       

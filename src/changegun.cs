@@ -53,9 +53,9 @@ public class changegun : MonoBehaviour {
 	}
 	public void FindSoundObj ()
 	{
-		GameObject FSM = GameObject.Find("ForSound");
-		BGSound FSM1=FSM.GetComponent<BGSound>();
-		FSM1.BTEffect();
+		GameObject soundObject = GameObject.Find("ForSound");
+		BGSound sound=soundObject.GetComponent<BGSound>();
+		sound.BTEffect();
 	}
 	/// <summary>
 	/// Stops at gun 4 instead of wrapping: when gun 4 is shown no branch matches, so only the click

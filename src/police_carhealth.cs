@@ -13,10 +13,10 @@ public class police_carhealth : MonoBehaviour {
     void Start () {
         foreach (GameObject police in GameObject.FindGameObjectsWithTag("police")) {
             // Each police object needs a child named "policecanvas" under the "police" root.
-            policecanvas = "/" + "police" + "/" + police.name + "/" + "policecanvas";
-            GameObject myTextGO = GameObject.Find(policecanvas);
-            Canvas tempText = myTextGO.GetComponent<Canvas>();
-            tempText.enabled = false;
+            policecanvas = "/police/" + police.name + "/policecanvas";
+            GameObject canvasObject = GameObject.Find(policecanvas);
+            Canvas canvas = canvasObject.GetComponent<Canvas>();
+            canvas.enabled = false;
 
         }
 
@@ -30,13 +30,13 @@ public class police_carhealth : MonoBehaviour {
 
 
             StartCoroutine("policeDeathAnim");
-            policecanvas = "/" + "police" + "/" + gameObject.name + "/" + "policecanvas";
-            GameObject myTextGO = GameObject.Find(policecanvas);
-            Canvas tempText = myTextGO.GetComponent<Canvas>();
-            tempText.enabled = true;
+            policecanvas = "/police/" + gameObject.name + "/policecanvas";
+            GameObject canvasObject = GameObject.Find(policecanvas);
+            Canvas canvas = canvasObject.GetComponent<Canvas>();
+            canvas.enabled = true;
             StartCoroutine(disablepolicecanvas(gameObject));
             // The leading slash makes this an absolute path, so "police" must be a root object.
-            policename = "/" + "police" + "/" + gameObject.name;
+            policename = "/police/" + gameObject.name;
             GameObject go1 = GameObject.Find(policename);
             PoliceFightControl pc1 = go1.GetComponent<PoliceFightControl>();
 
@@ -58,10 +58,10 @@ public class police_carhealth : MonoBehaviour {
     IEnumerator disablepolicecanvas(GameObject tempmale) {
         yield return new WaitForSeconds(5);
         foreach (GameObject police in GameObject.FindGameObjectsWithTag("police")) {
-            policecanvas = "/" + "police" + "/" + police.name + "/" + "policecanvas";
-            GameObject myTextGO = GameObject.Find(policecanvas);
-            Canvas tempText = myTextGO.GetComponent<Canvas>();
-            tempText.enabled = false;
+            policecanvas = "/police/" + police.name + "/policecanvas";
+            GameObject canvasObject = GameObject.Find(policecanvas);
+            Canvas canvas = canvasObject.GetComponent<Canvas>();
+            canvas.enabled = false;
 
         }
 
