@@ -35,8 +35,8 @@ public class MapHandle : MonoBehaviour {
 	void Start()
 	{
 
-	GameObject goh = GameObject.Find("Ads");
-	GoogleMobileAdsDemoScript script = goh.GetComponent<GoogleMobileAdsDemoScript>();
+	GameObject Ads = GameObject.Find("Ads");
+	GoogleMobileAdsDemoScript adscript = Ads.GetComponent<GoogleMobileAdsDemoScript>();
 		
 // ChooseChar 0, 2 and 3 each turn on one character's three objects and off the other two sets, and
 // pick the character texture. 1 turns all three sets off and only swaps the texture. Any other

@@ -7,22 +7,22 @@ using UnityEngine.UI;
 /// </summary>
 public class ShopManager: MonoBehaviour {
 
-	int PistolPrize=2100;
-	int ShotGunPrize=2500;
-	int Ak47Prize=3000;
-	int MachinegunPrize=3500;
-	int RocketlauncharPrize=4000;
+	int PistolPrice=2100;
+	int ShotGunPrice=2500;
+	int Ak47Price=3000;
+	int MachinegunPrice=3500;
+	int RocketlauncharPrice=4000;
 
 	/// <summary>
 	/// Each ammo price buys a fixed pack: pistol 5, shotgun 15, AK47 25, machine gun 50, RPG 2,
 	/// grenade 1.
 	/// </summary>
-	int PistolamoPrize=100;
-	int ShotGunamoPrize=300;
-	int Ak47AmoPrize=500;
-	int MachigunAmoPrize=1000;
-	int RpgAmoPrize=200;
-	int GranadeAmoPrize=200;
+	int PistolamoPrice=100;
+	int ShotGunamoPrice=300;
+	int Ak47AmoPrice=500;
+	int MachigunAmoPrice=1000;
+	int RpgAmoPrice=200;
+	int GranadeAmoPrice=200;
 	
 	public Text totalmoney;
 	public Text PistolText;
@@ -71,12 +71,12 @@ public class ShopManager: MonoBehaviour {
 				FindSoundObj();
 				// When money is short, nothing is charged and the panel stays open. For example,
 				// 2000 saved against 2100 leaves both unchanged.
-				if(PlayerPrefs.GetInt ("Total_Money") >= PistolPrize){
+				if(PlayerPrefs.GetInt ("Total_Money") >= PistolPrice){
 					conformCanvas.enabled=false;
 					// Example: 5000 saved minus the 2100 price stores 2900, then marks the pistol
 					// as owned.
 					int totalmoney1 = PlayerPrefs.GetInt ("Total_Money");
-					totalmoney1 -= PistolPrize;
+					totalmoney1 -= PistolPrice;
 					PlayerPrefs.SetInt ("Total_Money", totalmoney1);
 					PlayerPrefs.SetInt ("PISTOL_PURCHASE", 1);
 				}}
@@ -86,10 +86,10 @@ public class ShopManager: MonoBehaviour {
 			if(PlayerPrefs.GetInt ("SHOTGUN_PURCHASE")==0)
 			{
 				FindSoundObj();
-				if(PlayerPrefs.GetInt ("Total_Money") >= ShotGunPrize){
+				if(PlayerPrefs.GetInt ("Total_Money") >= ShotGunPrice){
 					conformCanvas.enabled=false;
 					int totalmoney1 = PlayerPrefs.GetInt ("Total_Money");
-					totalmoney1 -= ShotGunPrize;
+					totalmoney1 -= ShotGunPrice;
 					PlayerPrefs.SetInt ("Total_Money", totalmoney1);
 					PlayerPrefs.SetInt ("SHOTGUN_PURCHASE", 1);
 				}}
@@ -107,10 +107,10 @@ public class ShopManager: MonoBehaviour {
 			if(PlayerPrefs.GetInt ("AK47_PURCHASE")==0)
 			{
 				FindSoundObj();
-				if(PlayerPrefs.GetInt ("Total_Money") >= Ak47Prize){
+				if(PlayerPrefs.GetInt ("Total_Money") >= Ak47Price){
 					conformCanvas.enabled=false;
 					int totalmoney1 = PlayerPrefs.GetInt ("Total_Money");
-					totalmoney1 -= Ak47Prize;
+					totalmoney1 -= Ak47Price;
 					PlayerPrefs.SetInt ("Total_Money", totalmoney1);
 					PlayerPrefs.SetInt ("AK47_PURCHASE", 1);
 				}}
@@ -120,10 +120,10 @@ public class ShopManager: MonoBehaviour {
 			if(PlayerPrefs.GetInt ("MACHINEGUN_PURCHASE")==0)
 			{
 				FindSoundObj();
-				if(PlayerPrefs.GetInt ("Total_Money") >= MachinegunPrize){
+				if(PlayerPrefs.GetInt ("Total_Money") >= MachinegunPrice){
 					conformCanvas.enabled=false;
 					int totalmoney1 = PlayerPrefs.GetInt ("Total_Money");
-					totalmoney1 -= MachinegunPrize;
+					totalmoney1 -= MachinegunPrice;
 					PlayerPrefs.SetInt ("Total_Money", totalmoney1);
 					PlayerPrefs.SetInt ("MACHINEGUN_PURCHASE", 1);
 				}}
@@ -133,10 +133,10 @@ public class ShopManager: MonoBehaviour {
 			if(PlayerPrefs.GetInt ("RPG_PURCHASE")==0)
 			{
 				FindSoundObj();
-				if(PlayerPrefs.GetInt ("Total_Money") >= RocketlauncharPrize){
+				if(PlayerPrefs.GetInt ("Total_Money") >= RocketlauncharPrice){
 					conformCanvas.enabled=false;
 					int totalmoney1 = PlayerPrefs.GetInt ("Total_Money");
-					totalmoney1 -= RocketlauncharPrize;
+					totalmoney1 -= RocketlauncharPrice;
 					PlayerPrefs.SetInt ("Total_Money", totalmoney1);
 					PlayerPrefs.SetInt ("RPG_PURCHASE", 1);
 				}}
@@ -192,55 +192,55 @@ public class ShopManager: MonoBehaviour {
 		// Ammo can be bought repeatedly. The price is taken only when the balance covers it, so
 		// these purchases never push money below zero. For example, 1000 buys one machine-gun pack
 		// of 50 and leaves 0.
-		if(PlayerPrefs.GetInt ("Total_Money") >= PistolamoPrize){
+		if(PlayerPrefs.GetInt ("Total_Money") >= PistolamoPrice){
 			FindSoundObj();
 			int totalmoney1 = PlayerPrefs.GetInt ("Total_Money");
-			totalmoney1 -= PistolamoPrize;
+			totalmoney1 -= PistolamoPrice;
 			PlayerPrefs.SetInt ("Total_Money", totalmoney1);
 			PlayerPrefs.SetInt ("PISTOL_AMO", (PlayerPrefs.GetInt("PISTOL_AMO")+5));
 		}
 	}
 	public void ShotGunAmo () {
-		if(PlayerPrefs.GetInt ("Total_Money") >= ShotGunamoPrize){
+		if(PlayerPrefs.GetInt ("Total_Money") >= ShotGunamoPrice){
 			FindSoundObj();
 			int totalmoney1 = PlayerPrefs.GetInt ("Total_Money");
-			totalmoney1 -= ShotGunamoPrize;
+			totalmoney1 -= ShotGunamoPrice;
 			PlayerPrefs.SetInt ("Total_Money", totalmoney1);
 			PlayerPrefs.SetInt ("SHOTGUN_AMO", (PlayerPrefs.GetInt("SHOTGUN_AMO")+15));
 		}
 	}
 	public void AK47Amo () {
-		if(PlayerPrefs.GetInt ("Total_Money") >= Ak47AmoPrize){
+		if(PlayerPrefs.GetInt ("Total_Money") >= Ak47AmoPrice){
 			FindSoundObj();
 			int totalmoney1 = PlayerPrefs.GetInt ("Total_Money");
-			totalmoney1 -= Ak47AmoPrize;
+			totalmoney1 -= Ak47AmoPrice;
 			PlayerPrefs.SetInt ("Total_Money", totalmoney1);
 			PlayerPrefs.SetInt ("AK47_AMO", (PlayerPrefs.GetInt("AK47_AMO")+25));
 		}
 	}
 	public void MachineGunAmo () {
-		if(PlayerPrefs.GetInt ("Total_Money") >= MachigunAmoPrize){
+		if(PlayerPrefs.GetInt ("Total_Money") >= MachigunAmoPrice){
 			FindSoundObj();
 			int totalmoney1 = PlayerPrefs.GetInt ("Total_Money");
-			totalmoney1 -= MachigunAmoPrize;
+			totalmoney1 -= MachigunAmoPrice;
 			PlayerPrefs.SetInt ("Total_Money", totalmoney1);
 			PlayerPrefs.SetInt ("MACHINEGUN_AMO", (PlayerPrefs.GetInt("MACHINEGUN_AMO")+50));
 		}
 	}
 	public void RPGAmo () {
-		if(PlayerPrefs.GetInt ("Total_Money") >= RpgAmoPrize){
+		if(PlayerPrefs.GetInt ("Total_Money") >= RpgAmoPrice){
 			FindSoundObj();
 			int totalmoney1 = PlayerPrefs.GetInt ("Total_Money");
-			totalmoney1 -= RpgAmoPrize;
+			totalmoney1 -= RpgAmoPrice;
 			PlayerPrefs.SetInt ("Total_Money", totalmoney1);
 			PlayerPrefs.SetInt ("RPG_AMO", (PlayerPrefs.GetInt("RPG_AMO")+2));
 		}
 	}
 	public void GranadeAmo () {
-		if(PlayerPrefs.GetInt ("Total_Money") >= GranadeAmoPrize){
+		if(PlayerPrefs.GetInt ("Total_Money") >= GranadeAmoPrice){
 			FindSoundObj();
 			int totalmoney1 = PlayerPrefs.GetInt ("Total_Money");
-			totalmoney1 -= GranadeAmoPrize;
+			totalmoney1 -= GranadeAmoPrice;
 			PlayerPrefs.SetInt ("Total_Money", totalmoney1);
 			PlayerPrefs.SetInt ("GRANADE_AMO", (PlayerPrefs.GetInt("GRANADE_AMO")+1));
 		}

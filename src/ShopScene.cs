@@ -31,9 +31,9 @@ public class ShopScene : MonoBehaviour {
 			PlayerPrefs.SetInt("unlockLevel", 1);
 			PlayerPrefs.SetInt("123456", 100);
 		}
-		GameObject A= GameObject.Find("Ads");
-		GoogleMobileAdsDemoScript G=  A.GetComponent<GoogleMobileAdsDemoScript>();
-		setLockTexture();
+		GameObject Ads= GameObject.Find("Ads");
+		GoogleMobileAdsDemoScript adscript=  Ads.GetComponent<GoogleMobileAdsDemoScript>();
+		hideUnlockedLocks();
 		setStars();
 	}
 
@@ -41,7 +41,7 @@ public class ShopScene : MonoBehaviour {
 	/// This hides the first "unlockLevel" lock images. It requires locks.Length to be at least
 	/// "unlockLevel", or the loop throws IndexOutOfRange. If "unlockLevel" is 0, nothing is hidden.
 	/// </summary>
-	void setLockTexture()
+	void hideUnlockedLocks()
 	{
 		int unlock = PlayerPrefs.GetInt("unlockLevel");
 
@@ -75,11 +75,11 @@ public class ShopScene : MonoBehaviour {
 					StarPoints.Add(t);
 				}
 			}
-			int getStar =PlayerPrefs.GetInt("StarScore"+(i+1));
+			int starCount =PlayerPrefs.GetInt("StarScore"+(i+1));
 			// The saved star count must not be larger than the number of star children under
 			// StarsC[i], or StarPoints[j+1] is out of range. If the count is 0, no texture
 			// changes.
-			for(int j=0;j<getStar;j++)
+			for(int j=0;j<starCount;j++)
 			{
 				StarPoints[j+1].gameObject.GetComponent<RawImage>().texture=starT;
 			}
@@ -89,9 +89,9 @@ public class ShopScene : MonoBehaviour {
 
 	public void FindSoundObj()
 	{
-		GameObject A= GameObject.Find("ForSound");
-		BGSound B= A.GetComponent<BGSound>();
-		B.BTEffect();
+		GameObject soundObject= GameObject.Find("ForSound");
+		BGSound sound= soundObject.GetComponent<BGSound>();
+		sound.BTEffect();
 	}
 
 	public void ShopBT()
@@ -107,9 +107,9 @@ public class ShopScene : MonoBehaviour {
 	public void BackBT()
 	{
 		FindSoundObj();
-		GameObject A= GameObject.Find("Ads");
-		GoogleMobileAdsDemoScript G=  A.GetComponent<GoogleMobileAdsDemoScript>();
-		G.ShowIntersialGoogle();
+		GameObject Ads= GameObject.Find("Ads");
+		GoogleMobileAdsDemoScript adscript=  Ads.GetComponent<GoogleMobileAdsDemoScript>();
+		adscript.ShowIntersialGoogle();
 		SceneManager.LoadScene("ChooseChar");
 	}
 
@@ -456,9 +456,9 @@ public class ShopScene : MonoBehaviour {
 		yield return www; 
 		if (www.error == null) //CONNECTED
 		{
-			GameObject A= GameObject.Find("Ads");
-			GoogleMobileAdsDemoScript G=  A.GetComponent<GoogleMobileAdsDemoScript>();
-			G.ShowIntersialGoogle();
+			GameObject Ads= GameObject.Find("Ads");
+			GoogleMobileAdsDemoScript adscript=  Ads.GetComponent<GoogleMobileAdsDemoScript>();
+			adscript.ShowIntersialGoogle();
 			// This flag is set only after a connected ad request. Timer's video path resets it to
 			// false.
 			GoogleMobileAdsDemoScript.adscheck=true;

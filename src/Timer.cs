@@ -97,9 +97,9 @@ public class Timer : MonoBehaviour {
 	{
 		StartCoroutine ("EnableButton");
 		youlosscanvas.enabled=true;
-		GameObject A= GameObject.Find("Ads");
-		GoogleMobileAdsDemoScript G=  A.GetComponent<GoogleMobileAdsDemoScript>();
-		G.ShowIntersialGoogle();
+		GameObject Ads= GameObject.Find("Ads");
+		GoogleMobileAdsDemoScript adscript=  Ads.GetComponent<GoogleMobileAdsDemoScript>();
+		adscript.ShowIntersialGoogle();
 	}
 
 
@@ -128,10 +128,10 @@ public class Timer : MonoBehaviour {
 			// away.
 			Time.timeScale=1;
 		
-			GameObject A= GameObject.Find("Ads");
-			GoogleMobileAdsDemoScript G=  A.GetComponent<GoogleMobileAdsDemoScript>();
+			GameObject Ads= GameObject.Find("Ads");
+			GoogleMobileAdsDemoScript adscript=  Ads.GetComponent<GoogleMobileAdsDemoScript>();
 			GoogleMobileAdsDemoScript.adscheck=false;
-			G.ShowIntersialGoogle();
+			adscript.ShowIntersialGoogle();
 
 			// Each level adds its full time limit and then clamps to that limit, so the result is
 			// always exactly the limit. For example, level 2 with 4 s left gives 244, which is
