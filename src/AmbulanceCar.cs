@@ -88,7 +88,7 @@ public class AmbulanceCar : MonoBehaviour {
 				maxTroque = 15;
 				decellarationSpeed = 20;
 				GetSteer ();
-				RunJeep ();
+				DriveByAI ();
 				
 			}
 		}
@@ -171,7 +171,7 @@ public class AmbulanceCar : MonoBehaviour {
 		
 		
 	}
-	void RunJeep()
+	void DriveByAI()
 	{
 		// m/s times 3.6 gives km/h, e.g. 2.5 m/s is 9 km/h, still under the top speed of 10.
 		speed=GetComponent<Rigidbody>().velocity.magnitude*3.6f;

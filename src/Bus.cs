@@ -60,7 +60,7 @@ public class Bus : MonoBehaviour {
     maxTroque = 15f;
     decellarationSpeed = 20f;
     GetSteer ();
-    RunJeep ();
+    DriveByAI ();
    }
   } else if (IsDriveUser) {
    topSpeed = 15.0f;
@@ -112,7 +112,7 @@ public class Bus : MonoBehaviour {
    topSpeed = 10;
   }
  }
- void RunJeep () {
+ void DriveByAI () {
   // Converts m/s to km/h, e.g. 2.5 m/s gives 9 km/h, under the AI top speed of 10.
   speed = GetComponent<Rigidbody> ().velocity.magnitude * 3.6f;
   if (speed <= topSpeed) {

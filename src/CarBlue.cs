@@ -65,7 +65,7 @@ public class CarBlue : MonoBehaviour
                 maxTroque = 15f;
                 decellarationSpeed = 20f;
                 GetSteer();
-                RunJeep();
+                DriveByAI();
             }
         }
         else if (IsDriveUser)
@@ -140,7 +140,7 @@ public class CarBlue : MonoBehaviour
 
         }
     }
-    void RunJeep()
+    void DriveByAI()
     {
         // km/h from m/s, e.g. 3 m/s gives 10.8, over the AI limit of 10, so the car brakes.
         speed = GetComponent<Rigidbody>().velocity.magnitude * 3.6f;

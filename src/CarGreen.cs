@@ -78,7 +78,7 @@ public class CarGreen : MonoBehaviour
                 maxTroque = 15f;
                 decellarationSpeed = 20f;
                 GetSteer();
-                RunJeep();
+                DriveByAI();
             }
         }
         else if (IsDriveUser)
@@ -153,7 +153,7 @@ public class CarGreen : MonoBehaviour
 
         }
     }
-    void RunJeep()
+    void DriveByAI()
     {
         // km/h from m/s, e.g. 2 m/s gives 7.2, under the limit of 10.
         speed = GetComponent<Rigidbody>().velocity.magnitude * 3.6f;

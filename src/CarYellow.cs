@@ -63,7 +63,7 @@ public class CarYellow : MonoBehaviour
                 maxTroque = 15f;
                 decellarationSpeed = 20f;
                 GetSteer();
-                RunJeep();
+                DriveByAI();
             }
         }
         else if (IsDriveUser)
@@ -136,7 +136,7 @@ public class CarYellow : MonoBehaviour
 
         }
     }
-    void RunJeep()
+    void DriveByAI()
     {
         // km/h from m/s, e.g. 2 m/s gives 7.2, under the limit of 10.
         speed = GetComponent<Rigidbody>().velocity.magnitude * 3.6f;

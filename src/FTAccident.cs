@@ -11,7 +11,7 @@ public class FTAccident : MonoBehaviour
     void Start()
     {
         // The truck must be named exactly FIRE_TRUCK_1 and exist when this starts.
-        MyParent = UnityEngine.GameObject.Find("FIRE_TRUCK_1");
+        MyParent = GameObject.Find("FIRE_TRUCK_1");
         FT = MyParent.GetComponent<FireTruck>(); 
     }
 

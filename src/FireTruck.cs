@@ -65,12 +65,12 @@ public class FireTruck : MonoBehaviour
             if (IsRunnable == true)
             {
                 // AI limits are reset each frame since player driving raises them. GetSteer can
-                // still drop topSpeed to 4 before RunJeep.
+                // still drop topSpeed to 4 before DriveByAI.
                 topSpeed = 10.0f;
                 maxTroque = 15f;
                 decellarationSpeed = 20.0f;
                 GetSteer();
-                RunJeep();
+                DriveByAI();
             }
         }
         else if (IsDriveUser == true)//PLAYER
@@ -112,13 +112,13 @@ public class FireTruck : MonoBehaviour
 	{//GET CAR WAY POINT
 		// The result includes pathGroup itself as the first entry; only this truck is filtered
 		// out.
-		Transform[] path1 = pathGroup.GetComponentsInChildren<Transform>();
+		Transform[] pathTransform = pathGroup.GetComponentsInChildren<Transform>();
 		path = new List<Transform>();
-		foreach (Transform path1c in path1)
+		foreach (Transform waypoint in pathTransform)
 		{
-			if (path1c != this.transform)
+			if (waypoint != this.transform)
 			{
-				path.Add(path1c);
+				path.Add(waypoint);
 			}
 		}
 	}
@@ -154,7 +154,7 @@ public class FireTruck : MonoBehaviour
 		}
 	}
 
-	void RunJeep()
+	void DriveByAI()
 	{
 		// m/s times 3.6 is km/h, so 10 here means about 2.78 m/s.
 		speed=GetComponent<Rigidbody>().velocity.magnitude*3.6f;	       

@@ -64,13 +64,13 @@ public class Helicopter : MonoBehaviour {
 
     void GetPath()
 	{//Get Path..
-		Transform[] path1 = HeliPathGroup.GetComponentsInChildren<Transform>();
+		Transform[] pathTransform = HeliPathGroup.GetComponentsInChildren<Transform>();
 		path = new List<Transform>();
-		foreach (Transform path1c in path1)
+		foreach (Transform waypoint in pathTransform)
 		{
-			if (path1c != HeliPathGroup)
+			if (waypoint != HeliPathGroup)
 			{
-				path.Add(path1c);
+				path.Add(waypoint);
 			}
 		}
 	}

@@ -10,7 +10,7 @@ public class PCAccident : MonoBehaviour
     void Start()
     {
         // The car must be named exactly POLICE_CAR_1 and exist when this starts.
-        MyParent = UnityEngine.GameObject.Find("POLICE_CAR_1");
+        MyParent = GameObject.Find("POLICE_CAR_1");
         PC = MyParent.GetComponent<PoliceCar>();
     }
 

@@ -110,9 +110,9 @@ void Update()
 				maxTroque = 15f;
 				decellarationSpeed = 20f;
 				// GetSteer runs first so that its near-waypoint slowdown applies to this frame's
-				// RunJeep.
+				// DriveByAI.
 				GetSteer ();
-				RunJeep ();
+				DriveByAI ();
 		}
 	}
     else if (IsDriveUser)
@@ -141,14 +141,14 @@ void GetPath()
 {
     // Unity includes pathGroup's own Transform first, so index 0 is the group itself, and
     // grandchildren count as waypoints too. This is why curentObj starts at 1.
-    Transform[] path1 = pathGroup.GetComponentsInChildren<Transform>();
+    Transform[] pathTransform = pathGroup.GetComponentsInChildren<Transform>();
     path = new List<Transform>();
 
-    foreach (Transform path2 in path1)
+    foreach (Transform waypoint in pathTransform)
     {
-        if (path2 != transform)
+        if (waypoint != transform)
         {
-            path.Add(path2);
+            path.Add(waypoint);
         }
     }
 } // End Of GetPath //
@@ -182,7 +182,7 @@ private void GetSteer()
 	}
 } // End of Get Steer //
 
-    private void RunJeep()
+    private void DriveByAI()
     {
 	// This converts m/s to km/h, so topSpeed is in km/h: 2.78 m/s reads as 10.
 	speed = GetComponent<Rigidbody> ().velocity.magnitude * 3.6f;

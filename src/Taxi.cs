@@ -63,12 +63,12 @@ public class Taxi : MonoBehaviour {
 			if(IsRunnable==true)
 			{
                 // AI limits are restored every frame because the player branch raises them.
-                // GetSteer may then lower topSpeed to 4 before RunJeep reads it.
+                // GetSteer may then lower topSpeed to 4 before DriveByAI reads it.
                 topSpeed = 10.0f;
                 maxTroque = 15f;
                 decellarationSpeed = 20.0f;
                 GetSteer();
-				RunJeep();
+				DriveByAI();
 			}
 		}
 		else if(IsDriveUser==true)//PLAYER
@@ -97,13 +97,13 @@ public class Taxi : MonoBehaviour {
     void GetPath()
 	{//GET CAR WAY POINT
 		// GetComponentsInChildren also returns pathGroup itself, which the filter leaves out.
-		Transform[] path1 = pathGroup.GetComponentsInChildren<Transform>();
+		Transform[] pathTransform = pathGroup.GetComponentsInChildren<Transform>();
 		path = new List<Transform>();
-		foreach (Transform path1c in path1)
+		foreach (Transform waypoint in pathTransform)
 		{
-			if (path1c != pathGroup)
+			if (waypoint != pathGroup)
 			{
-				path.Add(path1c);
+				path.Add(waypoint);
 			}
 		}
 	}
@@ -138,7 +138,7 @@ public class Taxi : MonoBehaviour {
 		}
 	}
 
-	void RunJeep()
+	void DriveByAI()
 	{
 		// Rigidbody speed in m/s times 3.6 gives km/h: 2.78 m/s is 10, the AI cruising limit.
 		speed=GetComponent<Rigidbody>().velocity.magnitude*3.6f;	       
