@@ -8,19 +8,19 @@ using UnityEngine.UI;
 public class GreenMaleFightControl : MonoBehaviour {
 	public int ratio;
 	public float MaleHealth;
-	bool check;
+	bool fighting;
 	public Scrollbar maleHealthBar;
 	public Canvas maleHealthcanvas;
-	string MyName;
+	string handPath;
 
 	public bool IsFight=true;
 	void Start () {
 		maleHealthcanvas.enabled = false;
 		// Path to the right-hand bone. That collider is the punch hitbox and stays off until the
 		// pedestrian decides to fight.
-		MyName = transform.parent.gameObject.name + "/" + gameObject.name + "/Bind_Hips/Bind_Spine/Bind_Spine1/Bind_Spine2/Bind_RightShoulder/Bind_RightArm/Bind_RightForeArm/Bind_RightHand";
-		GameObject go7 = GameObject.Find (MyName);
-		go7.GetComponent<Collider> ().enabled = false;
+		handPath = transform.parent.gameObject.name + "/" + gameObject.name + "/Bind_Hips/Bind_Spine/Bind_Spine1/Bind_Spine2/Bind_RightShoulder/Bind_RightArm/Bind_RightForeArm/Bind_RightHand";
+		GameObject hand = GameObject.Find (handPath);
+		hand.GetComponent<Collider> ().enabled = false;
 	}
 
 	public void OnTriggerEnter(Collider col) 
@@ -43,14 +43,14 @@ public class GreenMaleFightControl : MonoBehaviour {
 	{
 		if (col.gameObject.tag == "Player") {
 			maleHealthcanvas.enabled = true;
-			GameObject go = GameObject.Find (MyName);
+			GameObject hand = GameObject.Find (handPath);
 			// At 8 or more the pedestrian faces the player on the horizontal plane, stops
 			// wandering and arms its hand. Below that it disarms and flees.
 			if (ratio>= 8) {
-				check = true;
-				if (check) {
+				fighting = true;
+				if (fighting) {
 					StopCoroutine ("resetanim");
-					go.GetComponent<Collider> ().enabled = true;
+					hand.GetComponent<Collider> ().enabled = true;
 					WanderMale wander = GetComponent<WanderMale> ();
 					if (wander) {
 						Vector3 targetPos = col.transform.position;
@@ -61,9 +61,9 @@ public class GreenMaleFightControl : MonoBehaviour {
 					}
 				}
 			} else if (ratio<=7) {
-				go.GetComponent<Collider> ().enabled = false;
+				hand.GetComponent<Collider> ().enabled = false;
 				StartCoroutine ("resetanim");
-				check = false;
+				fighting = false;
 			}
 		}
 	}
@@ -75,9 +75,9 @@ public class GreenMaleFightControl : MonoBehaviour {
 			StopCoroutine("DelayPunch");
 			StopCoroutine("DelayPunch1");
 			maleHealthcanvas.enabled = false;
-			GameObject go = GameObject.Find (MyName);
-			go.GetComponent<Collider> ().enabled = false;
-			if (check) {
+			GameObject hand = GameObject.Find (handPath);
+			hand.GetComponent<Collider> ().enabled = false;
+			if (fighting) {
 				WanderMale wander = GetComponent<WanderMale> ();
 				if (wander) {
 					wander.enabled = true;

@@ -10,7 +10,7 @@ public class MaleFightControl : MonoBehaviour {
 	public float MaleHealth;
 	public Scrollbar maleHealthBar;
 	public Canvas maleHealthcanvas;
-	string male;
+	string malecanvas;
 	public GameObject money;
 	public bool IsFight=true;
 	bool CarInAir;
@@ -18,12 +18,12 @@ public class MaleFightControl : MonoBehaviour {
 	void Start () {
 		// Hides every male's canvas. The path assumes each one sits directly under a root object
 		// named MaleCharacter.
-		GameObject[] objarr1 =GameObject.FindGameObjectsWithTag("male") ;
-		foreach(GameObject objarr in objarr1 )
+		GameObject[] males =GameObject.FindGameObjectsWithTag("male") ;
+		foreach(GameObject male in males )
 		{
-		male = "/MaleCharacter/"+ objarr.name +"/canvas";
-		GameObject go4 = GameObject.Find (male);
-		Canvas c = go4.GetComponent<Canvas> ();
+		malecanvas = "/MaleCharacter/"+ male.name +"/canvas";
+		GameObject canvasObject = GameObject.Find (malecanvas);
+		Canvas c = canvasObject.GetComponent<Canvas> ();
 		c.enabled = false;
 		}
 	}
@@ -60,15 +60,15 @@ public class MaleFightControl : MonoBehaviour {
 		// Damage only counts when an ENEMY-tagged object hits and the player is driving.
 		if (col.gameObject.tag == "ENEMY" && MapHandle.MeDrive) {
 
-			GameObject go1 = GameObject.Find ("ForSound");
-			BGSound sc = go1.GetComponent<BGSound> ();
-			sc.ManHitPlay ();
+			GameObject soundObject = GameObject.Find ("ForSound");
+			BGSound sound = soundObject.GetComponent<BGSound> ();
+			sound.ManHitPlay ();
 			// Started by name so it can be stopped by name if this hit kills.
 			StartCoroutine ("maleDeath");
 
-			male = "/MaleCharacter/" + gameObject.name + "/canvas";
-			GameObject go4 = GameObject.Find (male);
-			Canvas c = go4.GetComponent<Canvas> ();
+			malecanvas = "/MaleCharacter/" + gameObject.name + "/canvas";
+			GameObject canvasObject = GameObject.Find (malecanvas);
+			Canvas c = canvasObject.GetComponent<Canvas> ();
 			c.enabled = true;
 			// Each hit costs 10, so a pedestrian at 100 health dies on the tenth hit.
 			MaleTakeDamage (10.0f);
@@ -120,12 +120,12 @@ public class MaleFightControl : MonoBehaviour {
 	IEnumerator disablemalecanvas(GameObject tempG)
 	{
 		yield return new WaitForSeconds (5.0f);
-		GameObject[] objarr1 =GameObject.FindGameObjectsWithTag("male") ;
-		foreach(GameObject objarr in objarr1 )
+		GameObject[] males =GameObject.FindGameObjectsWithTag("male") ;
+		foreach(GameObject male in males )
 		{
-		male = "/MaleCharacter/"+ objarr.name +"/canvas";
-		GameObject go3 = GameObject.Find (male);
-		Canvas c = go3.GetComponent<Canvas> ();
+		malecanvas = "/MaleCharacter/"+ male.name +"/canvas";
+		GameObject canvasObject = GameObject.Find (malecanvas);
+		Canvas c = canvasObject.GetComponent<Canvas> ();
 		c.enabled = false;
 		}
 	}

@@ -5,7 +5,7 @@ using UnityEngine.UI;
 /// Hand trigger on a fighting pedestrian that damages or knocks down the player on contact.
 /// </summary>
 public class MaleHandControl : MonoBehaviour {
-	int check;
+	int roll;
 	private GameObject TempPlayer;
 
 	public Button kickBT;
@@ -28,16 +28,16 @@ public class MaleHandControl : MonoBehaviour {
 
 		if (col.gameObject.tag == "Player") {
 			TempPlayer = col.gameObject;
-			// check is 1 to 9. Values 1 to 8 are a punch costing 1 health; 9 is a knockdown
+			// roll is 1 to 9. Values 1 to 8 are a punch costing 1 health; 9 is a knockdown
 			// costing 5.
-			check = Random.Range (1, 10);
-			if (check < 9) {
+			roll = Random.Range (1, 10);
+			if (roll < 9) {
 				TempPlayer.GetComponent<Animation> ().Stop ();
 				col.GetComponent<Animation> ().Play ("receive_punch");
 
 				ps.TakeDamage (1);
 
-			} else if (check >= 9) {
+			} else if (roll >= 9) {
 
 				// Snaps the player to a fixed ground height and nudges it forward on Z before the
 				// fall.
