@@ -8,7 +8,7 @@ using UnityEngine.UI;
 /// </summary>
 public class PoliceFightControl : MonoBehaviour {
 
-    private string policename;
+    private string shootTriggerPath;
     public float policehealth;
     public Scrollbar policehealthbar;
     public Canvas policecanvas;
@@ -51,9 +51,9 @@ public class PoliceFightControl : MonoBehaviour {
             policecanvas.enabled = true;
             // Turns off this officer's shootTrigger while in contact, so PoliceShoot does not fire
             // at close range.
-            policename = this.transform.parent.gameObject.name + "/" + this.gameObject.name + "/shootTrigger";
-            GameObject go = GameObject.Find(policename);
-            go.GetComponent<Collider>().enabled = false;
+            shootTriggerPath = this.transform.parent.gameObject.name + "/" + this.gameObject.name + "/shootTrigger";
+            GameObject shootTrigger = GameObject.Find(shootTriggerPath);
+            shootTrigger.GetComponent<Collider>().enabled = false;
 
             Wander wander = GetComponent<Wander>();
             // Punching starts only while health is above 0.
@@ -71,9 +71,9 @@ public class PoliceFightControl : MonoBehaviour {
                 GetComponent<Animation>().Stop("walk");
                 GetComponent<Animation>().Stop("shooting");
                 wander.enabled = false;
-                policename = this.transform.parent.gameObject.name + "/" + this.gameObject.name + "/shootTrigger";
-                GameObject go = GameObject.Find(policename);
-                go.GetComponent<Collider>().enabled = false;
+                shootTriggerPath = this.transform.parent.gameObject.name + "/" + this.gameObject.name + "/shootTrigger";
+                GameObject shootTrigger = GameObject.Find(shootTriggerPath);
+                shootTrigger.GetComponent<Collider>().enabled = false;
                 Vector3 target = col.transform.position;
                 target.y = transform.position.y;
                 this.transform.LookAt(target);
@@ -90,9 +90,9 @@ public class PoliceFightControl : MonoBehaviour {
             policecanvas.enabled = false;
             Wander wander = GetComponent<Wander>();
             if ((wander)) {
-                policename = this.transform.parent.gameObject.name + "/" + this.gameObject.name + "/shootTrigger";
-                GameObject go = GameObject.Find(policename);
-                go.GetComponent<Collider>().enabled = true;
+                shootTriggerPath = this.transform.parent.gameObject.name + "/" + this.gameObject.name + "/shootTrigger";
+                GameObject shootTrigger = GameObject.Find(shootTriggerPath);
+                shootTrigger.GetComponent<Collider>().enabled = true;
                 StopCoroutine(("PunchAnim"));
                 GetComponent<Animation>().Play("shooting");
                 GetComponent<Animation>().Play("walk");

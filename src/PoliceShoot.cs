@@ -14,7 +14,7 @@ public class PoliceShoot : MonoBehaviour {
 	public Animation policeshooting;
 	public GameObject bullet;
     public Transform bulletPOS;
-    int FireTime = 0;
+    int fireCooldown = 0;
 
 
 
@@ -32,9 +32,9 @@ public class PoliceShoot : MonoBehaviour {
             Vector3 target = player.transform.position;
             target.y = this.transform.position.y;
             police.transform.LookAt(target);
-            // StartCoroutine runs GoBullet until its first yield, so FireTime is already 1 before
+            // StartCoroutine runs GoBullet until its first yield, so fireCooldown is already 1 before
             // the next stay call. This limits firing to one bullet per 1.2 seconds.
-            if (FireTime == 0) {
+            if (fireCooldown == 0) {
                 StartCoroutine("GoBullet");
                 policeshooting.GetComponent<Animation>().Play("shooting");
             }
@@ -47,7 +47,7 @@ public class PoliceShoot : MonoBehaviour {
             Vector3 target = player.transform.position;
             target.y = this.transform.position.y;
             police.transform.LookAt(target);
-            if (FireTime == 0) {
+            if (fireCooldown == 0) {
                 StartCoroutine("GoBullet");
                 policeshooting.GetComponent<Animation>().Play("shooting");
             }
@@ -77,14 +77,14 @@ public class PoliceShoot : MonoBehaviour {
 		GameObject newBullet = Instantiate (bullet, bulletPOS.transform.position, bulletPOS.transform.rotation);
 		newBullet.GetComponent<Rigidbody>().AddForce (newBullet.transform.forward*0.5f);
 
-        FireTime = 1;
+        fireCooldown = 1;
 
         // The pistol sound plays 1.2 seconds after the bullet spawns, not when it spawns.
         yield return new WaitForSeconds (1.2f);
         GameObject go = GameObject.Find("ForSound");
         BGSound bs = go.GetComponent<BGSound>();
         bs.PistolPlay();
-        FireTime = 0;
+        fireCooldown = 0;
     }
 
 
