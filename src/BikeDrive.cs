@@ -100,7 +100,7 @@ public class BikeDrive : MonoBehaviour {
 
 	
 	/// <summary>
-	/// Speed is never updated in the shown code, so it stays at its inspector value when compared
+	/// Speed is never updated in this class, so it stays at its inspector value when compared
 	/// with topSpeed.
 	/// </summary>
 	void DriveByUser()

@@ -84,8 +84,9 @@ public class FireTruck : MonoBehaviour
         // CHECK PLAYER POSITION IS AHEAD OR NOT.
         Vector3 dir2 = player.transform.position - this.transform.position;
         float sqrLen2 = dir2.sqrMagnitude;
-        // 80 squared is about 8.94 units. At exactly 80 the flag is left unchanged. This runs
-        // every frame, so it overrides the value FTAccident sets, and player must be assigned.
+        // A squared distance of 80 is about 8.94 units. At exactly 80 the flag is left unchanged.
+        // This runs every frame, so it overrides the value FTAccident sets, and player must be
+        // assigned.
         if (sqrLen2 < 80.0f)
         {
             AheadPlayer = true;
@@ -133,7 +134,7 @@ public class FireTruck : MonoBehaviour
 		float newSteer = (maxsteer * (RelativeWaypointPosition.x / RelativeWaypointPosition.magnitude));
 		FrontLeftWheel.steerAngle = newSteer;
 		FrontRightWheel.steerAngle = newSteer;
-		// The truck needs a wider arrival radius (1.5) and slowdown radius (10) than CarYellow.
+		// The truck counts a waypoint reached within 1.5 and slows within 10.
 		if (RelativeWaypointPosition.magnitude <= 1.5f)
         {
 			curentObj++;

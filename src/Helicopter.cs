@@ -130,8 +130,8 @@ public class Helicopter : MonoBehaviour {
 		}
 		Vector3 dir = PLAYER.position - this.transform.position;
 		float sqrLen = dir.sqrMagnitude;
-		// 200 squared is about 14.1 units. Inside it the helicopter hovers, turns toward the
-		// player and fires.
+		// A squared distance of 200 is about 14.1 units. Inside it the helicopter hovers, turns
+		// toward the player and fires.
 		if (sqrLen < 200.0f)
 		{
 			MoveSpeed = 0;

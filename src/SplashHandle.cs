@@ -109,8 +109,8 @@ public class SplashHandle : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// This only stores the preference. Nothing here mutes effects, so BTEffect still plays
-	/// regardless of the setting.
+	/// This stores the preference. The click's own BTEffect plays only if sound was already on,
+	/// as BGSound reads the setting before this method changes it.
 	/// </summary>
 	public void SoundOnClick()
 	{

@@ -67,7 +67,8 @@ public class SpotBike : MonoBehaviour {
 	void Update()
 	{
 
-		// The threshold here is -7, slightly lower than the -6.9 used by the other vehicles.
+		// The threshold here is -7, as for the bike, slightly lower than the -6.9 of the cars and
+		// the tank.
 		if(transform.position.y < -7)
 		{
 			transform.position = new Vector3 (transform.position.x,-6.631f,transform.position.z);

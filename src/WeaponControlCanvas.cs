@@ -60,8 +60,8 @@ public class WeaponControlCanvas : MonoBehaviour {
 	public void WeaponBT ()
 	{
 		FindSoundObj ();
-		// The flag is cleared before the interstitial is requested; checkInternetConnectionFreeApp
-		// is the only shown place that sets it true.
+		// The flag is cleared before the interstitial is requested; in this class only
+		// checkInternetConnectionFreeApp sets it true.
 		GoogleMobileAdsDemoScript.adscheck = false;
 		GameObject Ad = GameObject.Find ("Ads");
 		GoogleMobileAdsDemoScript admob = Ad.GetComponent<GoogleMobileAdsDemoScript> ();
