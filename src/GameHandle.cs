@@ -59,9 +59,8 @@ public class GameHandle : MonoBehaviour {
 				// Unlocks the next level. GRAND_LEVEL itself is left alone here; NextLevelClick
 				// advances it.
 				levelUpValueSet();
-				int level = PlayerPrefs.GetInt ("GRAND_LEVEL");
 				// Star key per level, e.g. level 7 uses "StarScore7".
-				string scoreString=string.Empty+level;
+				string scoreString=string.Empty+current_level;
 				// SetLevel assigned Timer.timer this level's limit in seconds, so this reads the
 				// seconds left. Level 1 starts at 300: 240 or more left (done within 60 seconds)
 				// gives 3 stars, 150 up to 240 gives 2, anything lower gives 1. Exactly 240 takes
@@ -105,8 +104,7 @@ public class GameHandle : MonoBehaviour {
 			} else if (current_level == 2) {
 				LevelTarget = 0;
 				levelUpValueSet();
-				int level = PlayerPrefs.GetInt ("GRAND_LEVEL");
-				string scoreString=string.Empty+level;
+				string scoreString=string.Empty+current_level;
 				// Level 2 starts at 240: 180 or more left gives 3 stars, 120 up to 180 gives 2.
 				if(Timer.timer>=180f){
 					
@@ -139,8 +137,7 @@ public class GameHandle : MonoBehaviour {
 			} else if (current_level == 3) {
 				LevelTarget = 0;
 				levelUpValueSet();
-				int level = PlayerPrefs.GetInt ("GRAND_LEVEL");
-				string scoreString=string.Empty+level;
+				string scoreString=string.Empty+current_level;
 				// Level 3 starts at 180: 120 or more left gives 3 stars, 90 up to 120 gives 2.
 				if(Timer.timer>=120f){
 					
@@ -173,8 +170,7 @@ public class GameHandle : MonoBehaviour {
 			} else if (current_level == 4) {
 				LevelTarget = 0;
 				levelUpValueSet();
-				int level = PlayerPrefs.GetInt ("GRAND_LEVEL");
-				string scoreString=string.Empty+level;
+				string scoreString=string.Empty+current_level;
 				// Level 4 starts at 240, with the same bands as level 2.
 				if(Timer.timer>=180f){
 					
@@ -206,8 +202,7 @@ public class GameHandle : MonoBehaviour {
 			} else if (current_level == 5) {
 				LevelTarget = 0;
 				levelUpValueSet();
-				int level = PlayerPrefs.GetInt ("GRAND_LEVEL");
-				string scoreString=string.Empty+level;
+				string scoreString=string.Empty+current_level;
 				if(Timer.timer>=190f){
 					
 					PlayerPrefs.SetInt("StarScore"+scoreString,3);
@@ -237,8 +232,7 @@ public class GameHandle : MonoBehaviour {
 			} else if (current_level == 6) {
 				LevelTarget = 0;
 				levelUpValueSet();
-				int level = PlayerPrefs.GetInt ("GRAND_LEVEL");
-				string scoreString=string.Empty+level;
+				string scoreString=string.Empty+current_level;
 				if(Timer.timer>=195f){
 					
 					PlayerPrefs.SetInt("StarScore"+scoreString,3);
@@ -269,8 +263,7 @@ public class GameHandle : MonoBehaviour {
 			} else if (current_level == 7) {
 				LevelTarget = 0;
 				levelUpValueSet();
-				int level = PlayerPrefs.GetInt ("GRAND_LEVEL");
-				string scoreString=string.Empty+level;
+				string scoreString=string.Empty+current_level;
 				if(Timer.timer>=240f){
 					
 					PlayerPrefs.SetInt("StarScore"+scoreString,3);
@@ -302,8 +295,7 @@ public class GameHandle : MonoBehaviour {
 			} else if (current_level == 8) {
 				LevelTarget = 0;
 				levelUpValueSet();
-				int level = PlayerPrefs.GetInt ("GRAND_LEVEL");
-				string scoreString=string.Empty+level;
+				string scoreString=string.Empty+current_level;
 				// Level 8 starts at 300: 245 or more left gives 3 stars. Otherwise 150 or more
 				// gives 2.
 				if(Timer.timer>=245f){
@@ -336,8 +328,7 @@ public class GameHandle : MonoBehaviour {
 			} else if (current_level == 9) {
 				LevelTarget = 0;
 				levelUpValueSet();
-				int level = PlayerPrefs.GetInt ("GRAND_LEVEL");
-				string scoreString=string.Empty+level;
+				string scoreString=string.Empty+current_level;
 				if(Timer.timer>=250f){
 					
 					PlayerPrefs.SetInt("StarScore"+scoreString,3);
@@ -368,8 +359,7 @@ public class GameHandle : MonoBehaviour {
 			} else if (current_level == 10) {
 				LevelTarget = 0;
 				levelUpValueSet();
-				int level = PlayerPrefs.GetInt ("GRAND_LEVEL");
-				string scoreString=string.Empty+level;
+				string scoreString=string.Empty+current_level;
 				// Level 10 starts at 360: 300 or more left (done within 60 seconds) gives 3 stars,
 				// 180 up to 300 gives 2.
 				if(Timer.timer>=300f){
@@ -402,8 +392,7 @@ public class GameHandle : MonoBehaviour {
 			} else if (current_level == 11) {
 				LevelTarget = 0;
 				levelUpValueSet();
-				int level = PlayerPrefs.GetInt ("GRAND_LEVEL");
-				string scoreString=string.Empty+level;
+				string scoreString=string.Empty+current_level;
 				if(Timer.timer>=310f){
 					
 					PlayerPrefs.SetInt("StarScore"+scoreString,3);
@@ -434,8 +423,7 @@ public class GameHandle : MonoBehaviour {
 			} else if (current_level == 12) {
 				LevelTarget = 0;
 				levelUpValueSet();
-				int level = PlayerPrefs.GetInt ("GRAND_LEVEL");
-				string scoreString=string.Empty+level;
+				string scoreString=string.Empty+current_level;
 				if(Timer.timer>=310f){
 					
 					PlayerPrefs.SetInt("StarScore"+scoreString,3);
@@ -466,8 +454,7 @@ public class GameHandle : MonoBehaviour {
 			} else if (current_level == 13) {
 				LevelTarget = 0;
 				levelUpValueSet();
-				int level = PlayerPrefs.GetInt ("GRAND_LEVEL");
-				string scoreString=string.Empty+level;
+				string scoreString=string.Empty+current_level;
 				if(Timer.timer>=315f){
 					
 					PlayerPrefs.SetInt("StarScore"+scoreString,3);
@@ -498,8 +485,7 @@ public class GameHandle : MonoBehaviour {
 			} else if (current_level == 14) {
 				LevelTarget = 0;
 				levelUpValueSet();
-				int level = PlayerPrefs.GetInt ("GRAND_LEVEL");
-				string scoreString=string.Empty+level;
+				string scoreString=string.Empty+current_level;
 				if(Timer.timer>=320f){
 					
 					PlayerPrefs.SetInt("StarScore"+scoreString,3);
@@ -530,8 +516,7 @@ public class GameHandle : MonoBehaviour {
 			} else if (current_level == 15) {
 				LevelTarget = 0;
 				levelUpValueSet();
-				int level = PlayerPrefs.GetInt ("GRAND_LEVEL");
-				string scoreString=string.Empty+level;
+				string scoreString=string.Empty+current_level;
 				if(Timer.timer>=320f){
 					
 					PlayerPrefs.SetInt("StarScore"+scoreString,3);
@@ -562,8 +547,7 @@ public class GameHandle : MonoBehaviour {
 			} else if (current_level == 16) {
 				LevelTarget = 0;
 				levelUpValueSet();
-				int level = PlayerPrefs.GetInt ("GRAND_LEVEL");
-				string scoreString=string.Empty+level;
+				string scoreString=string.Empty+current_level;
 				if(Timer.timer>=325f){
 					
 					PlayerPrefs.SetInt("StarScore"+scoreString,3);
@@ -593,8 +577,7 @@ public class GameHandle : MonoBehaviour {
 			} else if (current_level == 17) {
 				LevelTarget = 0;
 				levelUpValueSet();
-				int level = PlayerPrefs.GetInt ("GRAND_LEVEL");
-				string scoreString=string.Empty+level;
+				string scoreString=string.Empty+current_level;
 				if(Timer.timer>=325f){
 					
 					PlayerPrefs.SetInt("StarScore"+scoreString,3);
@@ -624,8 +607,7 @@ public class GameHandle : MonoBehaviour {
 			} else if (current_level == 18) {
 				LevelTarget = 0;
 				levelUpValueSet();
-				int level = PlayerPrefs.GetInt ("GRAND_LEVEL");
-				string scoreString=string.Empty+level;
+				string scoreString=string.Empty+current_level;
 				if(Timer.timer>=325f){
 					
 					PlayerPrefs.SetInt("StarScore"+scoreString,3);
@@ -655,8 +637,7 @@ public class GameHandle : MonoBehaviour {
 			} else if (current_level == 19) {
 				LevelTarget = 0;
 				levelUpValueSet();
-				int level = PlayerPrefs.GetInt ("GRAND_LEVEL");
-				string scoreString=string.Empty+level;
+				string scoreString=string.Empty+current_level;
 				// Level 19 starts at 420: 340 or more left gives 3 stars, 210 up to 340 gives 2.
 				if(Timer.timer>=340f){
 					
@@ -688,8 +669,7 @@ public class GameHandle : MonoBehaviour {
 			} else if (current_level == 20) {
 				LevelTarget = 0;
 				levelUpValueSet();
-				int level = PlayerPrefs.GetInt ("GRAND_LEVEL");
-				string scoreString=string.Empty+level;
+				string scoreString=string.Empty+current_level;
 				if(Timer.timer>=345f){
 					
 					PlayerPrefs.SetInt("StarScore"+scoreString,3);
@@ -720,8 +700,7 @@ public class GameHandle : MonoBehaviour {
 			} else if (current_level == 21) {
 				LevelTarget = 0;
 				levelUpValueSet();
-				int level = PlayerPrefs.GetInt ("GRAND_LEVEL");
-				string scoreString=string.Empty+level;
+				string scoreString=string.Empty+current_level;
 				if(Timer.timer>=350f){
 					
 					PlayerPrefs.SetInt("StarScore"+scoreString,3);
@@ -752,8 +731,7 @@ public class GameHandle : MonoBehaviour {
 			} else if (current_level == 22) {
 				LevelTarget = 0;
 				levelUpValueSet();
-				int level = PlayerPrefs.GetInt ("GRAND_LEVEL");
-				string scoreString=string.Empty+level;
+				string scoreString=string.Empty+current_level;
 				// Level 22 starts at 480: 380 or more left gives 3 stars, 240 up to 380 gives 2.
 				if(Timer.timer>=380f){
 					
@@ -785,8 +763,7 @@ public class GameHandle : MonoBehaviour {
 			}else if (current_level == 23) {
 				LevelTarget = 0;
 				levelUpValueSet();
-				int level = PlayerPrefs.GetInt ("GRAND_LEVEL");
-				string scoreString=string.Empty+level;
+				string scoreString=string.Empty+current_level;
 				if(Timer.timer>=390f){
 					
 					PlayerPrefs.SetInt("StarScore"+scoreString,3);
@@ -816,8 +793,7 @@ public class GameHandle : MonoBehaviour {
 			}else if (current_level == 24) {
 				LevelTarget = 0;
 				levelUpValueSet();
-				int level = PlayerPrefs.GetInt ("GRAND_LEVEL");
-				string scoreString=string.Empty+level;
+				string scoreString=string.Empty+current_level;
 				if(Timer.timer>=400f){
 					
 					PlayerPrefs.SetInt("StarScore"+scoreString,3);
@@ -848,8 +824,7 @@ public class GameHandle : MonoBehaviour {
 			}else if (current_level == 25) {
 				LevelTarget = 0;
 				levelUpValueSet();
-				int level = PlayerPrefs.GetInt ("GRAND_LEVEL");
-				string scoreString=string.Empty+level;
+				string scoreString=string.Empty+current_level;
 				if(Timer.timer>=410f){
 					
 					PlayerPrefs.SetInt("StarScore"+scoreString,3);
@@ -880,8 +855,7 @@ public class GameHandle : MonoBehaviour {
 			}else if (current_level == 26) {
 				LevelTarget = 0;
 				levelUpValueSet();
-				int level = PlayerPrefs.GetInt ("GRAND_LEVEL");
-				string scoreString=string.Empty+level;
+				string scoreString=string.Empty+current_level;
 				if(Timer.timer>=410f){
 					
 					PlayerPrefs.SetInt("StarScore"+scoreString,3);
@@ -911,8 +885,7 @@ public class GameHandle : MonoBehaviour {
 			}else if (current_level == 27) {
 				LevelTarget = 0;
 				levelUpValueSet();
-				int level = PlayerPrefs.GetInt ("GRAND_LEVEL");
-				string scoreString=string.Empty+level;
+				string scoreString=string.Empty+current_level;
 				// Level 27 starts at 540: 420 or more left gives 3 stars, 270 up to 420 gives 2.
 				if(Timer.timer>=420f){
 					
@@ -943,8 +916,7 @@ public class GameHandle : MonoBehaviour {
 			}else if (current_level == 28) {
 				LevelTarget = 0;
 				levelUpValueSet();
-				int level = PlayerPrefs.GetInt ("GRAND_LEVEL");
-				string scoreString=string.Empty+level;
+				string scoreString=string.Empty+current_level;
 				if(Timer.timer>=430f){
 					
 					PlayerPrefs.SetInt("StarScore"+scoreString,3);
@@ -975,8 +947,7 @@ public class GameHandle : MonoBehaviour {
 			}else if (current_level == 29) {
 				LevelTarget = 0;
 				levelUpValueSet();
-				int level = PlayerPrefs.GetInt ("GRAND_LEVEL");
-				string scoreString=string.Empty+level;
+				string scoreString=string.Empty+current_level;
 				if(Timer.timer>=450f){
 					
 					PlayerPrefs.SetInt("StarScore"+scoreString,3);
@@ -1802,10 +1773,9 @@ public class GameHandle : MonoBehaviour {
 		// Same as "below 30". On level 30 the button does nothing.
 		if (storedSceneLevelValue != 30 && storedSceneLevelValue < 30) {
 
-			int level = PlayerPrefs.GetInt ("GRAND_LEVEL");
 			// Moves GRAND_LEVEL forward on its own. unlockLevel is only changed by
 			// levelUpValueSet.
-			PlayerPrefs.SetInt ("GRAND_LEVEL", level + 1);
+			PlayerPrefs.SetInt ("GRAND_LEVEL", storedSceneLevelValue + 1);
 			// Reloading "Main" runs Start again, which resets the kill count and sets up the new
 			// level.
 			Application.LoadLevel ("Main");
